@@ -1,0 +1,523 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Utilities;
+using XmlExtensions;
+
+/// <summary>
+/// Shows coach dialogue in the speech Text and drives the three reply buttons; DrawText loads a
+/// line, Update shows it once, and a button or continue press hands the chosen branch back to the
+/// coach dialogue.
+/// </summary>
+public class DrawDialogueC : MonoBehaviour {
+
+	private GameObject anyNPC;
+	private bool dialogueNPC = false;
+	private string textN = string.Empty;
+	private string moodN = string.Empty;
+	private string affectN = string.Empty;
+	private string voiceN = string.Empty;
+	private string textPHead;
+	private string textP = string.Empty;
+	private string textN2 = string.Empty;
+	private string textPW = string.Empty;
+	private string textP1;
+	private string textP2;
+	private string textP3;
+	private int responseP1 = 0;
+	private int responseP2 = 0;
+	private int responseP3 = 0;
+	private bool plTextBubble = false;
+	private string nameChar = string.Empty;
+	private int chooseResponse = 0;
+	private string pConvTitle = string.Empty;
+	private string displayName = string.Empty;
+
+	//Text Box Sizing
+	private const int boxHeight = 200;
+	private const int boxWidth = 1024;
+
+	//Player Response Rect 1
+	private const int button1Height = 40;
+	private const int button1Width = 700;
+	private const int button1HOffset = 170;
+	private const int button1WOffset = 380;
+
+	//Player Response Rect 2
+	private const int button2Height = 40;
+	private const int button2Width = 700;
+	private const int button2HOffset = 120;
+	private const int button2WOffset = 380;
+
+	//Player Response Rect 3
+	private const int button3Height = 40;
+	private const int button3Width = 700;
+	private const int button3HOffset = 70;
+	private const int button3WOffset = 380;
+
+	private float NPCBubblePos;
+
+	public Texture2D dialogueBoxBG;					//Background of text box texture
+
+	public Texture2D dialogueNPCBubble1;			//Texture of dialogue bubble - long
+	public Texture2D dialogueNPCBubble2;			//Texture of dialogue bubble - medium
+	public Texture2D dialogueNPCBubble3;			//Texture of dialogue bubble - short
+	public Texture2D dialogueNPCBubble4;			//Texture of dialogue bubble - shorter
+	private Texture2D dialogueNPCBubbleToUse;
+	public Texture2D dialoguePlayerBubble;			//Texture for player dialogue bubble
+
+	public Texture2D dialogueArrow;					//Texture for arrow "pointer" - press Enter to continue
+	public Texture2D dialogueDiamond;				//Texture for diamond bullet
+
+	public GUIStyle dialogueStyle;					//Dialogue that appears for NPC
+	public GUIStyle dialGreyStyle;					//Player dialogue that appears gray by default
+	public GUIStyle dialBoldStyle;
+	public GUIStyle yourDialogueStyle;				//Default dialogue font
+	public GUISkin dialogueSkin;
+	public GUISkin battleSkin;
+	private Color tempbgcolor;
+
+	private bool drawButton1 = false;
+	private bool drawButton2 = false;
+	private bool drawButton3 = false;
+
+	private bool displayNameInput = false;
+	private float playerTextTimer = 0f;
+	private bool showNPCText = true;
+
+	private bool isRepeat = false;
+
+	public Texture2D eyelidUpper;
+	public Texture2D eyelidLower;
+	private bool blinkEyes = false;
+	private int blinkCount = 1;
+	private float blinkPosition = -50f;
+
+	private bool spaceKeyPressed = false;
+	private int skcount = 0;
+
+	private bool clickedMouse = false;
+	private bool startArrowFlash = false;
+	private float timerArrowFlash = 0f;
+
+	private int charCounter = 0;
+	private float timerCharPrinting = 0f;
+	private bool doneCharPrinting = false;
+
+	private int plyrCounter = 0;
+	private float timerPlyrPrinting = 0f;
+	private bool donePlyrPrinting = false;
+
+	private Color tempTextColor;
+
+	private Rect rectButton1;
+	private Rect rectButton2;
+	private Rect rectButton3;
+	private Rect backButton;
+
+	private string strTempChars = string.Empty;
+	private string strTempPlyrChars = string.Empty;
+	private float fadeTimer = 0f;
+	private float fadeAmount = 0f;
+
+	private bool plyrChoiceDisplayed = false;
+	private float plyrFadeAmount = 0f;
+	private bool plyrFade = false;
+
+	private GameObject currentCam;
+	private Camera cam;
+	private Vector3 npcPosition;
+
+	string textP3temp;
+	string textP2temp;
+	string textP1temp;
+
+	private int lastSpace = 0;
+
+	GameObject whichEmoticon;
+	bool whichEmoticonOn = false;
+
+	bool backPressed = false;
+
+	private Text speech;
+	private GameObject btnChoice1;
+	private GameObject btnChoice2;
+	private GameObject btnChoice3;
+
+	// Use this for initialization
+	void Start() {
+		speech = GameObject.Find("txtCoachTalk").GetComponent<Text>();
+		btnChoice1 = GameObject.Find("btnConvoChoice1");
+		btnChoice2 = GameObject.Find("btnConvoChoice2");
+		btnChoice3 = GameObject.Find("btnConvoChoice3");
+	}
+
+	// Update is called once per frame
+	void Update () {
+		// doneDrawing makes this block run once per DrawText call with textYes true; input is only
+		// sampled on that frame, so later presses are not seen until the next line arrives.
+		if(!doneDrawing){
+			if(dialogueNPC){
+				// textN is only filled when empty, so a later line lands in textN2 and the first
+				// text stays on screen until a DrawText with textYes false clears it.
+				if(textN != string.Empty){
+					if(showNPCText == true){
+						Debug.Log("in dialogue update: "+addText);
+						speech.text = textN;
+						doneCharPrinting = true;
+					}
+				}
+
+				// "Continue" as the first reply means no choice buttons, only the flashing prompt
+				// that waits for space or a click.
+				if(textP1 == "Continue" && startArrowFlash == false){
+					startArrowFlash = true;
+				}
+
+				// The empty string is the sentinel for no reply; textP1 starts as null, which
+				// passes this test, so a DrawText call must set it before Update runs.
+				if(textP1 != string.Empty){//if player response isn't blank do the responses
+					if(doneCharPrinting == true){
+
+						// Buttons are shown by CanvasGroup alpha, interactable and raycast
+						// blocking rather than by activating the object, so button 1 keeps its
+						// place and state while hidden.
+						if(textP1 != "Continue"){ //show buttons so they display w/ NPCs dialogue
+
+							plyrChoiceDisplayed = true;
+
+							if(drawButton1){
+								btnChoice1.GetComponent<CanvasGroup>().alpha = 1;
+								btnChoice1.GetComponent<CanvasGroup>().interactable = true;
+								btnChoice1.GetComponent<CanvasGroup>().blocksRaycasts = true;
+								btnChoice1.GetComponentInChildren<Text>().text = textP1;
+								// Listeners are cleared first so each click fires ContinueBaking
+								// once; without it every redraw would stack another handler on the
+								// same button.
+								btnChoice1.GetComponent<Button>().onClick.RemoveAllListeners();
+								// The lambda reads responseP1 when clicked, not when added, so a
+								// DrawText between draw and click changes the branch sent.
+								btnChoice1.GetComponent<Button>().onClick.AddListener(() => ButtonConvoClicked(responseP1,1));
+							}
+
+							if(drawButton2){
+								// Buttons 2 and 3 are also switched on and off as objects, so a
+								// missing choice takes no space in the layout.
+								if(btnChoice2.activeSelf == false)
+									btnChoice2.SetActive(true);
+
+								btnChoice2.GetComponent<CanvasGroup>().alpha = 1;
+								btnChoice2.GetComponent<CanvasGroup>().interactable = true;
+								btnChoice2.GetComponent<CanvasGroup>().blocksRaycasts = true;
+								btnChoice2.GetComponentInChildren<Text>().text = textP2;
+								btnChoice2.GetComponent<Button>().onClick.RemoveAllListeners();
+								btnChoice2.GetComponent<Button>().onClick.AddListener(() => ButtonConvoClicked(responseP2,2));
+							} else {
+								if(btnChoice2.activeSelf == true)
+									btnChoice2.SetActive(false);
+							}
+
+							if(drawButton3){
+								if(btnChoice3.activeSelf == false)
+									btnChoice3.SetActive(true);
+
+								btnChoice3.GetComponent<CanvasGroup>().alpha = 1;
+								btnChoice3.GetComponent<CanvasGroup>().interactable = true;
+								btnChoice3.GetComponent<CanvasGroup>().blocksRaycasts = true;
+								btnChoice3.GetComponentInChildren<Text>().text = textP3;
+								btnChoice3.GetComponent<Button>().onClick.RemoveAllListeners();
+								btnChoice3.GetComponent<Button>().onClick.AddListener(() => ButtonConvoClicked(responseP3,3));
+							} else {
+								if(btnChoice3.activeSelf == true)
+									btnChoice3.SetActive(false);
+							}
+
+						} else {
+							plyrChoiceDisplayed = false;
+
+							// With "Continue", drawButton1 is true since textP1 was not empty, so
+							// this branch waits for the key or click.
+							if(drawButton1){ //choice to just click ok.
+
+								// Both flags are set after this block later in the same frame, so
+								// an input only counts once the flags survive to a later run of
+								// this block.
+								if(clickedMouse || spaceKeyPressed){
+
+									spaceKeyPressed = false;
+									clickedMouse = false;
+									startArrowFlash = false;
+
+									if(plTextBubble == true && textP1 != "Continue"){
+										textP = textP1;
+									} else {
+										plTextBubble = false;
+										Debug.Log("text bubble false 837");
+										textP = string.Empty;
+									}
+
+									Debug.Log("choose branch: " + responseP1 + ", " + textP);
+
+									// Branch value responseP1 with type 1 is passed on; the reset
+									// below readies the next line that ContinueBaking may send
+									// through DrawText.
+									GameObject.Find("Main").GetComponent<CoachLoader>().coach.coachDialogue.ContinueBaking(responseP1,1); //this chooses which file to move on to
+
+									charCounter = 0;
+									timerCharPrinting = 0f;
+									strTempChars = string.Empty;
+									doneCharPrinting = false;
+								}
+							}
+						}
+					}
+				}
+			}
+
+			// GetKeyDown is true only on the frame of the press, so this flag holds a press for
+			// that frame alone.
+			if(Input.GetKeyDown(KeyCode.Space))
+				spaceKeyPressed = true;
+			else
+				spaceKeyPressed = false;
+
+			// Mouse clicks are ignored unless the continue arrow is active, so clicking elsewhere
+			// during choices does not advance.
+			if(startArrowFlash == true){
+				if(Input.GetMouseButtonDown(0))
+					clickedMouse = true;
+			}
+
+			doneDrawing = true;
+		}
+
+	}
+
+	private bool addText = false;
+	private bool doneDrawing = false;
+	//puts info from NPC fills into file to visual stuff -- this is the big one!
+	public void DrawText(bool textYes,
+	                     string textNPC,
+	                     string textNPCMood,
+	                     string textNPCAffect,
+	                     string textNPCIVoice,
+	                     string textPlayerHead,
+	                     string textPlayer1, int responseBranch1,
+	                     string textPlayer2, int responseBranch2,
+	                     string textPlayer3, int responseBranch3,
+	                     string nameNPC, bool pTextBubble, string pTitle, bool addToText = false){
+		Debug.Log("back to drawtext");
+		addText = addToText;
+		if(addText == true){
+			// The new text is appended to what the Text shows now, with a blank line between,
+			// before it is stored in textN.
+			string temp = speech.text + "\n\n" + textNPC;
+			textNPC = temp;
+			addText = false;
+		}
+
+		dialogueNPC = textYes;
+
+		// Mood, affect and voice are kept only for the first line after a clear; later lines
+		// update only textN2.
+		if(textN == string.Empty){
+			textN = textNPC;
+			moodN = textNPCMood;
+			affectN = textNPCAffect;
+			voiceN = textNPCIVoice;
+		} else {
+			textN2 = textNPC;
+		}
+
+		textPHead = textPlayerHead;
+		pConvTitle = pTitle;
+
+		// backPressed is cleared for any heading except "AfterSG", where it is left as it was.
+		if(textPHead != "AfterSG"){
+			backPressed = false;
+		}
+
+		Debug.Log ("title is " + pConvTitle);
+		Debug.Log ("heading is " + textPHead);
+
+		// A reply keeps its earlier text and branch when its new text is empty; only its draw flag
+		// is cleared.
+		if(textPlayer1 != string.Empty){
+			textP1 = textPlayer1;
+			responseP1 = responseBranch1;
+			drawButton1 = true;
+		} else {
+			drawButton1 = false;
+		}
+
+		if(textPlayer2 != string.Empty){
+			textP2 = textPlayer2;
+			responseP2 = responseBranch2;
+			drawButton2 = true;
+		} else {
+			drawButton2 = false;
+		}
+
+		Debug.Log("943 textP3: "+textPlayer3);
+
+		// The third reply also needs a nonzero branch, so branch 0 hides it even with text
+		// present; replies 1 and 2 have no such check.
+		if(textPlayer3 != string.Empty && responseBranch3 != 0){
+			Debug.Log ("gets to true drawbutton3");
+			textP3 = textPlayer3;
+			responseP3 = responseBranch3;
+			drawButton3 = true;
+		} else {
+			Debug.Log ("gets to false drawbutton3");
+			drawButton3 = false;
+		}
+
+		nameChar = nameNPC;
+
+		plTextBubble = pTextBubble;
+		if(plTextBubble == false){
+			Debug.Log("text bubble false 1016");
+		}
+
+		// Only a call with text lets Update run again; without it the screen stays as drawn.
+		if(textYes){
+			doneDrawing = false;
+		}
+
+		// textYes false ends the exchange: texts are cleared so the next DrawText is stored as a
+		// fresh first line in textN.
+		if(!textYes){
+			textN = string.Empty;
+			textN2 = string.Empty;
+			Debug.Log("textP: " + textP);
+			// Only these two fixed continue texts are wiped from textP; any other chosen reply is
+			// kept.
+			if(textP == "Continue ..." || textP == "OK.")
+				textP = string.Empty;
+			textP1 = string.Empty;
+			plyrChoiceDisplayed = false;
+			fadeAmount = 0f;
+		}
+	}
+
+	public void WhichCharacter(string myTag){
+		anyNPC = GameObject.FindWithTag(myTag);
+	}
+
+	public void ChangeRepeat(bool myRepeat){
+		isRepeat = myRepeat;
+	}
+
+	public void ChangeEyelids(bool yesBlink){
+		blinkEyes = yesBlink;
+	}
+
+	public void ChangeShowNPCText(bool toShow){
+		showNPCText = toShow;
+	}
+
+	/// <summary>
+	/// Same drawing and continue handling as in Update, but it appends to the shown text when
+	/// addText is set and gives button 1 focus.
+	/// </summary>
+	private void UpdateText(){
+		Debug.Log("back to update text");
+
+		if(textN != string.Empty){
+			if(showNPCText == true){
+				if(addText == true){
+					Debug.Log("in dialogue update: "+addText);
+					speech.text += textN;
+					addText = false;
+				} else {
+					Debug.Log("in dialogue update: "+addText);
+					speech.text = textN;
+				}
+				doneCharPrinting = true;
+			}
+		}
+
+		if(textP1 != "Continue"){ //show buttons so they display w/ NPCs dialogue
+			
+			plyrChoiceDisplayed = true;
+			
+			if(drawButton1){
+				btnChoice1.GetComponentInChildren<Text>().text = textP1;
+				btnChoice1.GetComponent<Button>().Select();
+				btnChoice1.GetComponent<Button>().onClick.RemoveAllListeners();
+				btnChoice1.GetComponent<Button>().onClick.AddListener(() => ButtonConvoClicked(responseP1,1));
+			}
+			
+			if(drawButton2){
+				btnChoice2.GetComponentInChildren<Text>().text = textP2;
+				btnChoice2.GetComponent<Button>().onClick.RemoveAllListeners();
+				btnChoice2.GetComponent<Button>().onClick.AddListener(() => ButtonConvoClicked(responseP2,2));
+			}
+			
+			if(drawButton3){
+				btnChoice3.GetComponentInChildren<Text>().text = textP3;
+				btnChoice3.GetComponent<Button>().onClick.RemoveAllListeners();
+				btnChoice3.GetComponent<Button>().onClick.AddListener(() => ButtonConvoClicked(responseP3,3));
+			} else {
+				// Button 3 is switched off as an object here but never switched back on in this
+				// method.
+				btnChoice3.SetActive(false);
+			}
+			
+		} else {
+			plyrChoiceDisplayed = false;
+
+			if(drawButton1){ //choice to just click ok.
+				
+				if(clickedMouse == true || spaceKeyPressed == true){
+					
+					spaceKeyPressed = false;
+					clickedMouse = false;
+					startArrowFlash = false;
+					
+					if(plTextBubble == true && textP1 != "Continue"){
+						textP = textP1;
+					} else {
+						plTextBubble = false;
+						Debug.Log("text bubble false 837");
+						textP = string.Empty;
+					}
+					
+					Debug.Log("choose branch: " + responseP1 + ", " + textP);
+					
+					GameObject.Find("Main").GetComponent<CoachLoader>().coach.coachDialogue.ContinueBaking(responseP1,1); //this chooses which file to move on to
+					
+					charCounter = 0;
+					timerCharPrinting = 0f;
+					strTempChars = string.Empty;
+					doneCharPrinting = false;
+				}
+			}
+		}
+
+	}
+
+	/// <summary>
+	/// Sends the clicked branch and its button number as bakeType, then hides all three buttons so
+	/// no second choice can be made before the next line.
+	/// </summary>
+	private void ButtonConvoClicked(int responseText, int bakeType){
+		Debug.Log("choose branch: " + responseP1 + ", " + textP1 + ", printbubble: " + plTextBubble);
+		
+		GameObject.Find("Main").GetComponent<CoachLoader>().coach.coachDialogue.ContinueBaking(responseText,bakeType);
+
+		btnChoice1.GetComponent<CanvasGroup>().alpha = 0;
+		btnChoice1.GetComponent<CanvasGroup>().interactable = false;
+		btnChoice1.GetComponent<CanvasGroup>().blocksRaycasts = false;
+		btnChoice2.GetComponent<CanvasGroup>().alpha = 0;
+		btnChoice2.GetComponent<CanvasGroup>().interactable = false;
+		btnChoice2.GetComponent<CanvasGroup>().blocksRaycasts = false;
+		btnChoice3.GetComponent<CanvasGroup>().alpha = 0;
+		btnChoice3.GetComponent<CanvasGroup>().interactable = false;
+		btnChoice3.GetComponent<CanvasGroup>().blocksRaycasts = false;
+		
+		charCounter = 0;
+		timerCharPrinting = 0f;
+		strTempChars = string.Empty;
+		doneCharPrinting = false;
+	}
+}
