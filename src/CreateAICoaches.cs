@@ -1029,7 +1029,7 @@ public class CreateAICoaches : MonoBehaviour
         rDel.Key = keyArray;
 
         rDel.Mode = CipherMode.ECB;
-        rDel.Padding = PaddingMode.Zeros;
+        rDel.Padding = PaddingMode.PKCS7;
 
         ICryptoTransform cTransform = rDel.CreateDecryptor();
         byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);

@@ -1114,7 +1114,7 @@ public class Dialogue {
     public string decryptData(string toDecrypt)
     {
         //key for the dec.
-        byte[] key = Encoding.UTF8.GetBytes ("YOUR_32_CHARACTER_KEY_GOES_HERE!");
+        byte[] key = Encoding.UTF8.GetBytes ("YOUR-32-CHARACTER-AES-KEY-HERE!!");
 
         //convert to array
         byte[] toDec = Convert.FromBase64String (toDecrypt);

@@ -932,7 +932,7 @@ public class DialogueC {
 	/// TransformFinalBlock throws or yields garbage.
 	/// </summary>
 	public string decryptData(string toDecrypt) {
-			string key = "KEY_PLACEHOLDER_0123456789ABCDEF";
+			string key = "YOUR-32-CHARACTER-AES-KEY-HERE!!";
 			//We want to decrypt, so we take in the text and convert it 
 			//FROM base 64, meaning from characters to a byte array.
 			byte[] inputArray = UTF8Encoding.UTF8.GetBytes(key);

@@ -744,7 +744,7 @@ public class DialogueP
     /// </summary>
     public string decryptData(string toDecrypt)
     {
-        byte[] keyArray = UTF8Encoding.UTF8.GetBytes("REPLACE_WITH_32_BYTE_KEY_0000000"); //Get byte array of key
+        byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!"); //Get byte array of key
         byte[] toDecryptArray = Convert.FromBase64String(toDecrypt); //Turn text into bytes
 
         RijndaelManaged rDel = new RijndaelManaged(); //Create Rijndael algorithm

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Utilities;
-using XmlExtensions;
 
 /// <summary>
 /// Shows coach dialogue in the speech Text and drives the three reply buttons; DrawText loads a
@@ -153,9 +151,10 @@ public class DrawDialogueC : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// doneDrawing makes this block run once per DrawText call with textYes true; input is only
-		// sampled on that frame, so later presses are not seen until the next line arrives.
-		if(!doneDrawing){
+		// doneDrawing makes this block run once per DrawText call with textYes true, and every
+		// frame while a "Continue" step waits for space or a click.
+		if(!doneDrawing || startArrowFlash){
+			doneDrawing = true;
 			if(dialogueNPC){
 				// textN is only filled when empty, so a later line lands in textN2 and the first
 				// text stays on screen until a DrawText with textYes false clears it.
@@ -238,9 +237,7 @@ public class DrawDialogueC : MonoBehaviour {
 							// this branch waits for the key or click.
 							if(drawButton1){ //choice to just click ok.
 
-								// Both flags are set after this block later in the same frame, so
-								// an input only counts once the flags survive to a later run of
-								// this block.
+								// Both flags are set below at the end of the previous frame.
 								if(clickedMouse || spaceKeyPressed){
 
 									spaceKeyPressed = false;
@@ -272,22 +269,20 @@ public class DrawDialogueC : MonoBehaviour {
 					}
 				}
 			}
+		}
 
-			// GetKeyDown is true only on the frame of the press, so this flag holds a press for
-			// that frame alone.
-			if(Input.GetKeyDown(KeyCode.Space))
-				spaceKeyPressed = true;
-			else
-				spaceKeyPressed = false;
+		// GetKeyDown is true only on the frame of the press, so this flag holds a press for
+		// that frame alone.
+		if(Input.GetKeyDown(KeyCode.Space))
+			spaceKeyPressed = true;
+		else
+			spaceKeyPressed = false;
 
-			// Mouse clicks are ignored unless the continue arrow is active, so clicking elsewhere
-			// during choices does not advance.
-			if(startArrowFlash == true){
-				if(Input.GetMouseButtonDown(0))
-					clickedMouse = true;
-			}
-
-			doneDrawing = true;
+		// Mouse clicks are ignored unless the continue arrow is active, so clicking elsewhere
+		// during choices does not advance.
+		if(startArrowFlash == true){
+			if(Input.GetMouseButtonDown(0))
+				clickedMouse = true;
 		}
 
 	}

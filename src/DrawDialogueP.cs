@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Utilities;
-using XmlExtensions;
 
 /// <summary>
 /// Player-side copy of the coach screen: it writes to txtPlyrTalk and sends the choices to the

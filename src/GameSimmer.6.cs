@@ -111,23 +111,12 @@ public partial class GameSimmer : MonoBehaviour {
       byte[] toEncryptArray = UTF8Encoding.UTF8.GetBytes(toEncrypt);
 
       RijndaelManaged rDel = new RijndaelManaged();
-      rDel.Key = keyArray;//AES-256-CBC
-      rDel.Mode = CipherMode.CBC;
+      rDel.Key = keyArray;//AES-256-ECB, as every reader of the tables
+      rDel.Mode = CipherMode.ECB;
       rDel.Padding = PaddingMode.PKCS7;
 
-      // A fresh IV per call means the same text encrypts differently each time. The IV is
-      // prepended so decryptData can recover it.
-      rDel.GenerateIV();
-      byte[] ivArray = rDel.IV;
-
       ICryptoTransform cTransform = rDel.CreateEncryptor();
-      byte[] cipherArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
-
-      // Layout is IV then ciphertext. For example, 5 UTF-8 bytes pad to one 16-byte block, giving
-      // 16 + 16 = 32 bytes and 44 Base64 characters.
-      byte[] resultArray = new byte[ivArray.Length + cipherArray.Length];
-      Buffer.BlockCopy(ivArray, 0, resultArray, 0, ivArray.Length);
-      Buffer.BlockCopy(cipherArray, 0, resultArray, ivArray.Length, cipherArray.Length);
+      byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
       return Convert.ToBase64String(resultArray, 0, resultArray.Length);
     }
 
@@ -138,23 +127,11 @@ public partial class GameSimmer : MonoBehaviour {
 
       RijndaelManaged rDel = new RijndaelManaged();
       rDel.Key = keyArray;
-      rDel.Mode = CipherMode.CBC;//AES-256-CBC
+      rDel.Mode = CipherMode.ECB;
       rDel.Padding = PaddingMode.PKCS7;
 
-      // BlockSize defaults to 128 bits, so the first 16 bytes are the IV written by encryptData.
-      // Input shorter than that is rejected here; a wrong key or corrupt tail throws from
-      // TransformFinalBlock instead.
-      int ivLength = rDel.BlockSize / 8;
-      if (toEncryptArray.Length < ivLength)
-      {
-        throw new CryptographicException("Encrypted data is too short.");
-      }
-      byte[] ivArray = new byte[ivLength];
-      Buffer.BlockCopy(toEncryptArray, 0, ivArray, 0, ivLength);
-      rDel.IV = ivArray;
-
       ICryptoTransform cTransform = rDel.CreateDecryptor();
-      byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, ivLength, toEncryptArray.Length - ivLength);
+      byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
 
       return UTF8Encoding.UTF8.GetString(resultArray);
     }

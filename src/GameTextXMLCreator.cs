@@ -442,7 +442,7 @@ public class GameTextXMLCreator : MonoBehaviour {
 		// The key length must be 16, 24 or 32 bytes, or setting Key throws. Non-ASCII characters
 		// take more than one byte in UTF-8, so the byte count matters, not the character count.
 		// encryptData and decryptData must always use the same string.
-		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("ENCRYPTION_KEY_PLACEHOLDER_32CHR");
+		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
 		byte[] toEncryptArray = UTF8Encoding.UTF8.GetBytes(toEncrypt);
 		RijndaelManaged rDel = new RijndaelManaged();
 		rDel.Key = keyArray;
@@ -467,7 +467,7 @@ public class GameTextXMLCreator : MonoBehaviour {
 	/// text.
 	/// </summary>
 	public string decryptData(string toDecrypt){
-		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("ENCRYPTION_KEY_PLACEHOLDER_32CHR");
+		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
 		// Only whole 16-byte blocks can be decrypted. Base64 of any other length of ciphertext
 		// fails in TransformFinalBlock.
 		byte[] toEncryptArray = Convert.FromBase64String(toDecrypt);

@@ -128,7 +128,7 @@ public class GameTxtInterface : MonoBehaviour {
 	
 	public string encryptData(string toEncrypt)
 	{
-		byte[] key = Encoding.UTF8.GetBytes("REPLACE_WITH_32_CHAR_SECRET_KEY!");
+		byte[] key = Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
 		
 		byte[] toEncryptArray = UTF8Encoding.UTF8.GetBytes(toEncrypt);
 		RijndaelManaged rDel = new RijndaelManaged();
@@ -143,7 +143,7 @@ public class GameTxtInterface : MonoBehaviour {
 	
 	public string decryptData(string toDecrypt)
 	{
-		byte[] key = Encoding.UTF8.GetBytes("REPLACE_WITH_32_CHAR_SECRET_KEY!");
+		byte[] key = Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
 		
 		byte[] toEncryptArray = Convert.FromBase64String(toDecrypt);
 		RijndaelManaged rDel = new RijndaelManaged();

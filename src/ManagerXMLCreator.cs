@@ -230,7 +230,7 @@ public class ManagerXMLCreator : MonoBehaviour {
 	/// </summary>
 	public string encryptData(string toEncrypt)
 	{
-		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR_32_BYTE_AES_KEY_HERE_000000");
+		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
 		// 256-AES key
 		byte[] toEncryptArray = UTF8Encoding.UTF8.GetBytes(toEncrypt);
 		RijndaelManaged rDel = new RijndaelManaged();
@@ -249,7 +249,7 @@ public class ManagerXMLCreator : MonoBehaviour {
 	/// </summary>
 	public string decryptData(string toDecrypt)
 	{
-		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR_32_BYTE_AES_KEY_HERE_000000");
+		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
 		// AES-256 key
 		byte[] toEncryptArray = Convert.FromBase64String(toDecrypt);
 		RijndaelManaged rDel = new RijndaelManaged();

@@ -301,7 +301,7 @@ public class MngrXMLAIInterface : MonoBehaviour {
 	/// </summary>
 	public string decryptData(string toDecrypt)
 	{
-		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR_32_BYTE_AES_KEY_HERE_000000");
+		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
 		// AES-256 key
 		byte[] toEncryptArray = Convert.FromBase64String(toDecrypt);
 		RijndaelManaged rDel = new RijndaelManaged();

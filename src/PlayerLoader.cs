@@ -843,6 +843,7 @@ public class PlayerLoader : MonoBehaviour {
     /// </summary>
     public bool CheckVsOriginals()
     {
+        allPlayers1 = GetComponent<PlyrXMLAIInterface>().allPlayers;
         int totalOGs = 0;
 
         foreach (clsPlayer checker in allPlayers1)

@@ -2061,7 +2061,7 @@ public class PlayerXMLCreator : MonoBehaviour {
 
     public string encryptData (string toEncrypt) {
 
-        byte[] keyArray = UTF8Encoding.UTF8.GetBytes("ENCRYPTION_KEY_PLACEHOLDER_32CHR");
+        byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
         byte[] toEncryptArray = UTF8Encoding.UTF8.GetBytes(toEncrypt);
 
         RijndaelManaged rDel = new RijndaelManaged();
@@ -2076,7 +2076,7 @@ public class PlayerXMLCreator : MonoBehaviour {
 
     public string decryptData (string toDecrypt) {
 
-        byte[] keyArray = UTF8Encoding.UTF8.GetBytes("ENCRYPTION_KEY_PLACEHOLDER_32CHR");
+        byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
         byte[] toEncryptArray = Convert.FromBase64String(toDecrypt);
 
         RijndaelManaged rDel = new RijndaelManaged();

@@ -159,7 +159,7 @@ public class PressXMLCreator : MonoBehaviour {
 	}
 
 	public string encryptData(string toEncrypt) {
-			byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-BYTE-ENCRYPTION-KEY-HERE");
+			byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
 			byte[] toEncryptArray = UTF8Encoding.UTF8.GetBytes(toEncrypt);
 			RijndaelManaged rDel = new RijndaelManaged();
 			rDel.Key = keyArray;
@@ -171,7 +171,7 @@ public class PressXMLCreator : MonoBehaviour {
 		}
 
 		public string decryptData(string toDecrypt) {
-			byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-BYTE-ENCRYPTION-KEY-HERE");
+			byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
 			byte[] toEncryptArray = Convert.FromBase64String(toDecrypt);
 			RijndaelManaged rDel = new RijndaelManaged();
 			rDel.Key = keyArray;

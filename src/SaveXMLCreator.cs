@@ -147,7 +147,7 @@ public class SaveXMLCreator : MonoBehaviour {
 
 	public string encryptData(string toEncrypt)
 	{
-		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("REPLACE_WITH_32_BYTE_SECRET_KEY!");
+		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
 		byte[] toEncryptArray = UTF8Encoding.UTF8.GetBytes(toEncrypt);
 		
 		RijndaelManaged rDel = new RijndaelManaged();
@@ -166,7 +166,7 @@ public class SaveXMLCreator : MonoBehaviour {
 	
 	public string decryptData(string toDecrypt)
 	{
-		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("REPLACE_WITH_32_BYTE_SECRET_KEY!");
+		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
 		byte[] toEncryptArray = Convert.FromBase64String(toDecrypt);
 		
 		RijndaelManaged rDel = new RijndaelManaged();

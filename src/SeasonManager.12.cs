@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using UnityEngine.UI;
 using System.Linq;
-using Yarn;
-using AdvanceSkillLib;
 
 public partial class SeasonManager : MonoBehaviour 
 {

@@ -306,7 +306,7 @@ public partial class SeasonManager : MonoBehaviour{
     public string decryptData(string toDecrypt)
     {
         //This key has to be the same as the key used in the encrypt script
-        byte[] key = Encoding.UTF8.GetBytes("REPLACE_WITH_32_BYTE_SECRET_KEY!");
+        byte[] key = Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
         byte[] toDecryptArray = System.Convert.FromBase64String(toDecrypt);
         RijndaelManaged rDel = new RijndaelManaged();
         rDel.Key = key;

@@ -506,7 +506,7 @@ public class Standings : MonoBehaviour {
 	/// </summary>
 	public string decryptData(string toDecrypt)
 	{
-		byte[] keyArray = System.Text.Encoding.UTF8.GetBytes("PLACEHOLDER_KEY_0000000000000000");
+		byte[] keyArray = System.Text.Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
 		byte[] toEncryptArray = System.Convert.FromBase64String(toDecrypt);
 
 		System.Security.Cryptography.RijndaelManaged rDel = new System.Security.Cryptography.RijndaelManaged();

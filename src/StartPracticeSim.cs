@@ -202,7 +202,7 @@ public class StartPracticeSim : MonoBehaviour {
 
 	//the function to decrypt the data
 	public string decryptData(string toDecrypt) {
-		string key = "YOUR-32-CHAR-DATA-KEY-GOES-HERE!"; // must be 32 chars
+		string key = "YOUR-32-CHARACTER-AES-KEY-HERE!!"; // must be 32 chars
 
 		byte[] keyArray = System.Text.Encoding.UTF8.GetBytes(key);
 		// AES-256 key

@@ -821,7 +821,7 @@ public class TeamXMLCreator : MonoBehaviour {
 		// The UTF-8 bytes of this string become the key and must come to exactly 32 bytes, which
 		// gives a 256-bit AES key. decryptData must use the same bytes, or text written here
 		// cannot be read back.
-		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("KEY_PLACEHOLDER_32_BYTES_LONG___"); //256 bit key
+		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!"); //256 bit key
 		// 256-AES key
 		byte[] toEncryptArray = UTF8Encoding.UTF8.GetBytes(toEncrypt);
 		RijndaelManaged rDel = new RijndaelManaged();
@@ -841,7 +841,7 @@ public class TeamXMLCreator : MonoBehaviour {
 
 	public string decryptData(String toDecrypt)
 	{
-		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("KEY_PLACEHOLDER_32_BYTES_LONG___"); //256 bit key
+		byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!"); //256 bit key
 		// 256-AES key
 		byte[] toEncryptArray = Convert.FromBase64String(toDecrypt);
 		RijndaelManaged rDel = new RijndaelManaged();

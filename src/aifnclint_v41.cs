@@ -2,16 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 
-// Facet Name, Facet Correlation Modifier (0.5 to 1), Facet Elasticity (0.0 to 1.0), Facet Value, Positive Correlation (TRUE or FALSE)
-class FacetObjects {
-	public string fName;
-	public int fNumber;
-	public float fCorrelationModifier;
-	public float fElasticity;
-	public float fValue;
-	public bool fPosNeg;
-}
-
 public class AICharInfo { 
 
 	private bool alreadyRun;

@@ -3625,7 +3625,7 @@ namespace RealMemory_Lib_SA
 
         public string encryptData(string toEncrypt)
         {
-            byte[] keyArray = UTF8Encoding.UTF8.GetBytes("REPLACE_WITH_32_BYTE_SECRET_KEY!"); //32 bytes long
+            byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!"); //32 bytes long
             byte[] toEncryptArray = UTF8Encoding.UTF8.GetBytes(toEncrypt);
             RijndaelManaged rDel = new RijndaelManaged
             {
@@ -3642,7 +3642,7 @@ namespace RealMemory_Lib_SA
 
         public string decryptData(string toDecrypt)
         {
-            byte[] keyArray = UTF8Encoding.UTF8.GetBytes("REPLACE_WITH_32_BYTE_SECRET_KEY!"); //32 bytes long
+            byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!"); //32 bytes long
             byte[] toEncryptArray = Convert.FromBase64String(toDecrypt);
             RijndaelManaged rDel = new RijndaelManaged
             {

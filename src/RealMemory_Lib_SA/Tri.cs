@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Windows.Speech;                                      // specific for speech recognition
 using UnityEngine.SceneManagement;
-using RealMem__Indiv_AI;
 
 // Real Memory System Structures will be managed here, or at least stored here.
 namespace RealMemory_Lib_SA

@@ -818,7 +818,7 @@ namespace TaiPE_Lib_SA_v2
 
 		public string encryptData(string toEncrypt)
 		{
-				byte[] keyArray = UTF8Encoding.UTF8.GetBytes("REPLACE_WITH_32_CHAR_SECRET_KEY!");
+				byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
 
 				byte[] toEncryptArray = UTF8Encoding.UTF8.GetBytes(toEncrypt);
 
@@ -835,7 +835,7 @@ namespace TaiPE_Lib_SA_v2
 
 		public string decryptData(string toDecrypt)
 		{
-				byte[] keyArray = UTF8Encoding.UTF8.GetBytes("REPLACE_WITH_32_CHAR_SECRET_KEY!");
+				byte[] keyArray = UTF8Encoding.UTF8.GetBytes("YOUR-32-CHARACTER-AES-KEY-HERE!!");
 				byte[] toEncryptArray = Convert.FromBase64String(toDecrypt);
 
 				RijndaelManaged rDel = new RijndaelManaged();
