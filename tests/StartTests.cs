@@ -5,6 +5,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
+// the stand-in engine holds one scene for the whole process, so the tests take turns
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class StartTests
 {
     [Fact]
