@@ -965,12 +965,12 @@ public class CreateAICoaches : MonoBehaviour
         //foreach object item we will grab the attributes to set the class
         foreach (XElement element in elements)
         {
-            //only with our test coach
+            //only with our coach
 
             Debug.Log("coach: " + element.Attribute("Name").Value);
 
             //if we find our coach we will create him/her
-            if (element.Attribute("Name").Value == "Jordan Sample")
+            if (element.Attribute("Name").Value == "Coach Christine Uno")
             {
                 thisStadium.stadiumAI.CreateCharacter(element.Attribute("Name").Value, thisDefVal3, false, string.Empty);
                 thisStadium.managerMem.Init(element.Attribute("Name").Value, element.Attribute("Name").Value, true, 60, 68, 50, 70, 70, 68, 50, filePathIRM, filePathIRM);

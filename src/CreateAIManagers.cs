@@ -25,7 +25,7 @@ public class CreateAIManagers : MonoBehaviour {
 
 		this.filePathIExAI = Application.dataPath + "/Manager/Initial/AITables";
 		this.filePathIRM =  Application.dataPath + "/Manager/Initial/RMTables";
-		this.filePath = Application.persistentDataPath +"/Resources/Tables";
+		this.filePath = Application.dataPath + "/Manager/Initial/Tables";
 		}
 	// Use this for initialization
 	void Start () {

@@ -2629,6 +2629,7 @@ namespace TaiPE_Lib_SA_v2
 		public string CreateCharacter(string characterName, float[] facetArray, bool usePreset = false, string presetName = "")
 		{
 			   XElement myDocDoc;
+			   string ownValues = mytblValues; // the caller's own values, which SaveTablesAndInit writes back
 
 					using (StringReader reader = new StringReader(mytblCharacter))
 					{
@@ -2697,6 +2698,8 @@ namespace TaiPE_Lib_SA_v2
 					}
 
 					mytblValues = myDocDoc2.ToString();
+					SaveBulk();
+					ConvertValuesTable(new float[1].Concat(facetArray).ToArray(), newIndex); // Init reads xmltblValues{newID}
 				}
 				else
 				{
@@ -2791,7 +2794,10 @@ namespace TaiPE_Lib_SA_v2
 					}
 
 					mytblValues = myDocDoc2.ToString();
+					SaveBulk();
+					ConvertValuesTable(new float[1].Concat(presetValues).ToArray(), newIndex);
 				}
+				mytblValues = ownValues;
 
 				bool setPlayerName = SetPlayerName(characterName);
 
@@ -2803,6 +2809,7 @@ namespace TaiPE_Lib_SA_v2
 		public int DeleteCharacter(string characterName)
 		{
 				XElement myDocDoc;
+				string ownValues = mytblValues;
 
 				using (StringReader reader = new StringReader(mytblCharacter))
 				{
@@ -2852,6 +2859,9 @@ namespace TaiPE_Lib_SA_v2
 						xelements.Remove();
 
 						mytblValues = myDocDoc.ToString();
+						SaveBulk();
+						File.Delete(filePath + "/xmltblValues" + charID + ".xml");
+						mytblValues = ownValues;
 				}
 
 				using (StringReader reader = new StringReader(mytblPlayers))
