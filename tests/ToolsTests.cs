@@ -62,7 +62,7 @@ public class ToolsTests
         }
     }
 
-    static string RepoAssets()
+    internal static string RepoAssets()
     {
         for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
             if (Directory.Exists(Path.Combine(dir.FullName, "Assets", "Manager", "Initial")))

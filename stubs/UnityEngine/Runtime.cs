@@ -63,7 +63,8 @@ namespace UnityEngine
     public static class Resources
     {
         public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
-        public static Object Load(string path) => Load(path, typeof(Object));
+        /// <summary>Untyped, the asset's kind follows its folder: the game keeps its audio under "Audio/".</summary>
+        public static Object Load(string path) => Load(path, path.StartsWith("Audio/") ? typeof(AudioClip) : typeof(Object));
 
         public static Object Load(string path, Type systemTypeInstance)
         {
