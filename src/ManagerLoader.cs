@@ -913,6 +913,16 @@ public class ManagerLoader : MonoBehaviour {
 		UIManagerTalk.GetComponent<CanvasGroup>().alpha = 0f;
 		UIManagerTalk.GetComponent<CanvasGroup>().interactable = false;
 		UIManagerTalk.GetComponent<CanvasGroup>().blocksRaycasts = false;
+
+		pnlConvoBar.GetComponent<CanvasGroup>().alpha = 0f;
+		pnlConvoBar.GetComponent<CanvasGroup>().interactable = false;
+		pnlConvoBar.GetComponent<CanvasGroup>().blocksRaycasts = false;
+		UIManagers.GetComponent<CanvasGroup>().alpha = 1f;
+		UIManagers.GetComponent<CanvasGroup>().interactable = true;
+		UIManagers.GetComponent<CanvasGroup>().blocksRaycasts = true;
+		UI_Bottom.GetComponent<CanvasGroup>().alpha = 1f;
+		UI_Bottom.GetComponent<CanvasGroup>().interactable = true;
+		UI_Bottom.GetComponent<CanvasGroup>().blocksRaycasts = true;
 		
 		// upon giving hint, no more hints
 		this.GetComponent<MngrXMLAIInterface>().ChangeNoHints(manager.mngrName, true);

@@ -240,6 +240,7 @@ public class PlayerLoader : MonoBehaviour {
     public void TradeTalks(int currentDialogue)
     {
         Debug.Log("trading method");
+        DoneDialogue(currentDialogue);
     }
 
     /// <summary>

@@ -39,7 +39,7 @@ public partial class SeasonManager : MonoBehaviour {
             coachTalksBack = true;
             // Must come before ChangePersonality and TradeTalks, because those two calls work on
             // the player this call loaded.
-            GetComponent<PlayerLoader>().LoadPlayer(plyrTalking.whoWantsTalk[0],0, plyrTalking.whyWantsTalk[0]);
+            GetComponent<PlayerLoader>().LoadPlayer(plyrTalking.whoWantsTalk[0],0, plyrTalking.whyWantsTalk[0], false);
             GetComponent<PlayerLoader>().ChangePersonality("minuLike");
 
             // A trade request that is ignored is still recorded as attempted, so the trade talks
@@ -59,7 +59,7 @@ public partial class SeasonManager : MonoBehaviour {
             int j = 0; 
 
             while (j<thesePlyrs.Count) {
-                GetComponent<PlayerLoader>().LoadPlayer(thesePlyrs[j],0, "Group");
+                GetComponent<PlayerLoader>().LoadPlayer(thesePlyrs[j],0, "Group", false);
                 GetComponent<PlayerLoader>().ChangePersonality("minuLike");
                 j+=1;
             }
@@ -67,7 +67,7 @@ public partial class SeasonManager : MonoBehaviour {
 
         if (btnPlyrChoice2.GetComponent<Button>().interactable && txtPChoice2.text != "Group") {
             coachTalksBack = true;
-            GetComponent<PlayerLoader>().LoadPlayer(plyrTalking.whoWantsTalk[1],1, plyrTalking.whyWantsTalk[1]);
+            GetComponent<PlayerLoader>().LoadPlayer(plyrTalking.whoWantsTalk[1],1, plyrTalking.whyWantsTalk[1], false);
             GetComponent<PlayerLoader>().ChangePersonality("minuLike");
 
             if (plyrTalking.whyWantsTalk[1] == "wantsTrade") {
@@ -82,7 +82,7 @@ public partial class SeasonManager : MonoBehaviour {
             int j = 0; 
 
             while (j<thesePlyrs.Count) {
-                GetComponent<PlayerLoader>().LoadPlayer(thesePlyrs[j],0, "Group");
+                GetComponent<PlayerLoader>().LoadPlayer(thesePlyrs[j],0, "Group", false);
                 GetComponent<PlayerLoader>().ChangePersonality("minuLike");
                 j+=1;
             }
@@ -90,7 +90,7 @@ public partial class SeasonManager : MonoBehaviour {
         
         if (btnPlyrChoice3.GetComponent<Button>().interactable && txtPChoice3.text != "Group") {
             coachTalksBack = true;
-            GetComponent<PlayerLoader>().LoadPlayer(plyrTalking.whoWantsTalk[2],2, plyrTalking.whyWantsTalk[2]);
+            GetComponent<PlayerLoader>().LoadPlayer(plyrTalking.whoWantsTalk[2],2, plyrTalking.whyWantsTalk[2], false);
             GetComponent<PlayerLoader>().ChangePersonality("minuLike");
 
             if (plyrTalking.whyWantsTalk[2] == "wantsTrade") {
@@ -105,7 +105,7 @@ public partial class SeasonManager : MonoBehaviour {
             int j = 0; 
 
             while (j<thesePlyrs.Count) {
-                GetComponent<PlayerLoader>().LoadPlayer(thesePlyrs[j],0, "Group");
+                GetComponent<PlayerLoader>().LoadPlayer(thesePlyrs[j],0, "Group", false);
                 GetComponent<PlayerLoader>().ChangePersonality("minuLike");
                 j+=1;
             }
@@ -113,7 +113,7 @@ public partial class SeasonManager : MonoBehaviour {
         
         if (btnPlyrChoice4.GetComponent<Button>().interactable && txtPChoice4.text != "Group") {
             coachTalksBack = true;
-            GetComponent<PlayerLoader>().LoadPlayer(plyrTalking.whoWantsTalk[3],3, plyrTalking.whyWantsTalk[3]);
+            GetComponent<PlayerLoader>().LoadPlayer(plyrTalking.whoWantsTalk[3],3, plyrTalking.whyWantsTalk[3], false);
             GetComponent<PlayerLoader>().ChangePersonality("minuLike");
 
             if (plyrTalking.whyWantsTalk[3] == "wantsTrade") {
@@ -128,7 +128,7 @@ public partial class SeasonManager : MonoBehaviour {
             int j = 0; 
 
             while (j<thesePlyrs.Count) {
-                GetComponent<PlayerLoader>().LoadPlayer(thesePlyrs[j],0, "Group");
+                GetComponent<PlayerLoader>().LoadPlayer(thesePlyrs[j],0, "Group", false);
                 GetComponent<PlayerLoader>().ChangePersonality("minuLike");
                 j+=1;
             }
@@ -136,7 +136,7 @@ public partial class SeasonManager : MonoBehaviour {
         
         if (btnPlyrChoice5.GetComponent<Button>().interactable && txtPChoice5.text != "Group") {
             coachTalksBack = true;
-            GetComponent<PlayerLoader>().LoadPlayer(plyrTalking.whoWantsTalk[4],4, plyrTalking.whyWantsTalk[4]);
+            GetComponent<PlayerLoader>().LoadPlayer(plyrTalking.whoWantsTalk[4],4, plyrTalking.whyWantsTalk[4], false);
             GetComponent<PlayerLoader>().ChangePersonality("minuLike");
 
             if (plyrTalking.whyWantsTalk[4] == "wantsTrade") {
@@ -151,7 +151,7 @@ public partial class SeasonManager : MonoBehaviour {
             int j = 0; 
 
             while (j<thesePlyrs.Count) {
-                GetComponent<PlayerLoader>().LoadPlayer(thesePlyrs[j],0, "Group");
+                GetComponent<PlayerLoader>().LoadPlayer(thesePlyrs[j],0, "Group", false);
                 GetComponent<PlayerLoader>().ChangePersonality("minuLike");
                 j+=1;
             }
@@ -159,7 +159,7 @@ public partial class SeasonManager : MonoBehaviour {
         
         if (btnPlyrChoice6.GetComponent<Button>().interactable && txtPChoice6.text != "Group") {
             coachTalksBack = true;
-            GetComponent<PlayerLoader>().LoadPlayer(plyrTalking.whoWantsTalk[5],5, plyrTalking.whyWantsTalk[5]);
+            GetComponent<PlayerLoader>().LoadPlayer(plyrTalking.whoWantsTalk[5],5, plyrTalking.whyWantsTalk[5], false);
             GetComponent<PlayerLoader>().ChangePersonality("minuLike");
 
             if (plyrTalking.whyWantsTalk[5] == "wantsTrade") {
@@ -174,7 +174,7 @@ public partial class SeasonManager : MonoBehaviour {
             int j = 0; 
 
             while (j<thesePlyrs.Count) {
-                GetComponent<PlayerLoader>().LoadPlayer(thesePlyrs[j],0, "Group");
+                GetComponent<PlayerLoader>().LoadPlayer(thesePlyrs[j],0, "Group", false);
                 GetComponent<PlayerLoader>().ChangePersonality("minuLike");
                 j+=1;
             }
@@ -182,7 +182,7 @@ public partial class SeasonManager : MonoBehaviour {
         
         if (btnPlyrChoice7.GetComponent<Button>().interactable && txtPChoice7.text != "Group") {
             coachTalksBack = true;
-            GetComponent<PlayerLoader>().LoadPlayer(plyrTalking.whoWantsTalk[6],6, plyrTalking.whyWantsTalk[6]);
+            GetComponent<PlayerLoader>().LoadPlayer(plyrTalking.whoWantsTalk[6],6, plyrTalking.whyWantsTalk[6], false);
             GetComponent<PlayerLoader>().ChangePersonality("minuLike");
 
             if (plyrTalking.whyWantsTalk[6] == "wantsTrade") {
@@ -197,7 +197,7 @@ public partial class SeasonManager : MonoBehaviour {
             int j = 0; 
 
             while (j<thesePlyrs.Count) {
-                GetComponent<PlayerLoader>().LoadPlayer(thesePlyrs[j],0, "Group");
+                GetComponent<PlayerLoader>().LoadPlayer(thesePlyrs[j],0, "Group", false);
                 GetComponent<PlayerLoader>().ChangePersonality("minuLike");
                 j+=1;
             }
