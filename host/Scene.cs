@@ -40,6 +40,27 @@ namespace Host
         /// <summary>Frames without a change (and no coroutine running) that count as a still screen.</summary>
         const int StillFrames = 3;
 
+        /// <summary>
+        /// The scene's layout that the code reads: the line-up's columns (the bench "Image1".."Image7",
+        /// a row each, and the starters "Image"), the trade screen's columns, and the names' first places
+        /// (six starters in order, one on the bench). The columns sit where the drag scripts snap to.
+        /// </summary>
+        static readonly (string name, float x, float y)[] layout =
+        {
+            ("Image", 100, 0), ("Image1", -400, 250), ("Image2", -400, 200), ("Image3", -400, 150), ("Image4", -400, 100),
+            ("Image5", -400, 50), ("Image6", -400, 0), ("Image7", -400, -50),
+            ("AvailPlyrText1", 100, 250), ("AvailPlyrText2", 100, 200), ("AvailPlyrText3", 100, 150), ("AvailPlyrText4", 100, 100),
+            ("AvailPlyrText5", 100, 50), ("AvailPlyrText6", 100, 0), ("AvailPlyrText7", -400, -50),
+            ("trdImage1", -600, 0), ("trdPoolImage1", -250, 0), ("trdPoolImage1 (1)", -50, 0), ("trdOppImg1", 250, 0),
+        };
+
+        /// <summary>The panels that hold the buttons the code wires: a hidden panel takes no clicks.</summary>
+        static readonly Dictionary<string, string> parents = new Dictionary<string, string>
+        {
+            ["btnConvoChoice1"] = "pnlConvoBar", ["btnConvoChoice2"] = "pnlConvoBar", ["btnConvoChoice3"] = "pnlConvoBar",
+            ["btnOfficeYes"] = "UIOffice", ["btnOfficeNo"] = "UIOffice", ["btnOfficeLeft"] = "UIOffice",
+        };
+
         static Dictionary<GameObject, State> shown = new Dictionary<GameObject, State>();
 
         public static GameObject Main { get; private set; }
@@ -49,6 +70,7 @@ namespace Host
         public static string Build(string dataPath, string savePath)
         {
             Prepare(dataPath, savePath);
+            foreach (var (name, x, y) in layout) GameObject.Find(name).GetComponent<RectTransform>().anchoredPosition = new Vector2(x, y);
             Main = Add("Main", mainScripts);
             foreach (string tag in managerTags) Add(tag, "DrawDialogue").tag = tag;
             Add("Coach Christine Uno", "DrawDialogueC").tag = "Coach Christine Uno";
@@ -165,9 +187,12 @@ namespace Host
                 return $"{name} has no listener set by code (if the scene wired it, type its handler's name)";
             if (!go.activeSelf) return $"{name} is not active";
             if (!button.interactable) return $"{name} is not interactable";
-            CanvasGroup group = go.Existing<CanvasGroup>();
-            if (group != null && (group.alpha == 0f || !group.interactable || !group.blocksRaycasts))
-                return $"{name} is hidden (its CanvasGroup is off)";
+            foreach (GameObject holder in new[] { go, parents.TryGetValue(name, out string parent) ? Engine.Lookup(parent) : null })
+            {
+                CanvasGroup group = holder?.Existing<CanvasGroup>();
+                if (group != null && (group.alpha == 0f || !group.interactable || !group.blocksRaycasts))
+                    return $"{name} is hidden (the CanvasGroup of {holder.name} is off)";
+            }
             button.onClick.Invoke();
             return null;
         }
