@@ -93,7 +93,7 @@ public class PlayersThink : MonoBehaviour {
 		clsPlyrTalkInfo playerInfo = new clsPlyrTalkInfo();
 
 		allPlayers3 = GetComponent<PlyrXMLAIInterface>().allPlayers;
-		foreach (clsPlayer one in allPlayers1) {
+		foreach (clsPlayer one in allPlayers3) {
 			if (one.plyrTeam == teamName) {
 				if (one.wantsTraded) {
 					// Only players whose timeSinceAsked is still -1 are reported as wanting to
