@@ -1,0 +1,91 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Host;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>The week's hub actions, played from a new game's week-1 hub as the player types them.</summary>
+public class HubTests : IDisposable
+{
+    readonly string save = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "hubtests-" + Guid.NewGuid().ToString("N"))).FullName;
+
+    public HubTests()
+    {
+        Scene.Build(ToolsTests.RepoAssets(), save);
+        foreach (string line in new[] { "BtnLoadClicked 0", "OpContinue1", "BtnCabinet true", "BtnDrawer true", "BtnNotebook 2", "BeginGame", "click btnConvoChoice1" })
+            Scene.Run(line);
+    }
+
+    public void Dispose() => Directory.Delete(save, true);
+
+    static string Play(params string[] lines) => string.Concat(lines.Select(Scene.Run));
+
+    static System.Collections.Generic.List<clsPlayer> Team(string team) =>
+        Scene.Main.GetComponent<PlyrXMLAIInterface>().allPlayers.Where(p => p.plyrTeam == team).ToList();
+
+    [Fact]
+    public void PracticeReportsOnEveryPlayer()
+    {
+        string shown = Play("Practice", "StartPracticeSim.OnButtonClick");
+
+        Assert.All(Team("Dots"), p => Assert.Contains(p.plyrName + ": ", shown));
+        Assert.Contains("Done with practice for the week!", Play("CoachSplash"));
+        Assert.Equal(0, Engine.Errors);
+    }
+
+    /// <summary>The game is simulated, the starters' totals kept, and the teams table the sim rewrites is read back by the standings, the schedule and the next week's press.</summary>
+    [Fact]
+    public void TheWeeksGameShowsInTheStandingsScheduleAndPress()
+    {
+        string result = Play("GameClick", "ChangeStartClicked", "ButtonSplashClicked");
+        Assert.Contains("txtCoachName: Sports Line Stats", result);
+
+        string week2 = Play("CoachSplash");
+        Assert.Contains("txtTitle: Week 2", week2);
+        Match record = Regex.Match(week2, @"Dots (\d)W, (\d)L, (\d)T");
+        Assert.Equal(1, Enumerable.Range(1, 3).Sum(i => int.Parse(record.Groups[i].Value)));
+        Assert.Equal(6, Team("Dots").Count(p => p.stTtlGamesPlayed == 1));
+
+        Play("click btnOfficeNo", "click btnConvoChoice2");
+        Assert.Matches(@"Terrapins [\d.]+, Dots [\d.]+", Play("ViewSchedule", "Schedule 1"));
+        string press = Play("HideSchedule", "ShowPress");
+        Assert.Contains("Snippets for Week 2", press);
+        Assert.DoesNotContain("[Dots", press);
+        Assert.Equal(0, Engine.Errors);
+    }
+
+    /// <summary>A counter-offer taken moves one player each way; both rosters keep seven.</summary>
+    [Fact]
+    public void TakingACounterOfferTradesOnePlayerEachWay()
+    {
+        var dots = Team("Dots").Select(p => p.plyrName).ToList();
+        Play("TalkToManagers", "LoadManager 3", "click btnConvoChoice1", "click btnConvoChoice3",
+             "drag trdAvailPlyrText1 -250 175", "drag trdOppPlyrText1 -50 175");
+        string peoria = Scene.Main.GetComponent<MngrXMLAIInterface>().allManagers.Single(m => m.mngrName == "Peoria").mngrTeam;
+
+        Assert.Contains("txtSpeech: How about this instead?", Play("TryTrade"));
+        Play("YesToCounter", "TradeScript.DoneTrading");
+
+        Assert.Equal(7, Team("Dots").Count);
+        Assert.Equal(7, Team(peoria).Count);
+        Assert.Single(dots.Except(Team("Dots").Select(p => p.plyrName)));
+        Assert.Equal(0, Engine.Errors);
+    }
+
+    /// <summary>A manager's talk runs from its first line through a reply to its exit, back to the list of managers.</summary>
+    [Fact]
+    public void AManagersTalkEndsBackAtTheManagers()
+    {
+        string talk = Play("TalkToManagers", "LoadManager 3");
+        Assert.Contains("btnConvoChoice1: Ask about the week.", talk);
+        Assert.Contains("Placeholder line: the manager talks about the week", Play("click btnConvoChoice1"));
+        string done = Play("click btnConvoChoice1");
+
+        Assert.Contains("[shown] UIManagers", done);
+        Assert.Contains("[enabled] btnDoneMngr", done);
+        Assert.Equal(0, Engine.Errors);
+    }
+}
