@@ -88,4 +88,31 @@ public class HubTests : IDisposable
         Assert.Contains("[enabled] btnDoneMngr", done);
         Assert.Equal(0, Engine.Errors);
     }
+
+    /// <summary>The players' group talk runs to its exit, back to the players' list.</summary>
+    [Fact]
+    public void APlayersTalkEndsBackAtThePlayers()
+    {
+        Assert.Contains("txtPlyrTalk: Placeholder line: the team greets you", Play("TalkToPlayers", "BtnPlyrChoicePressed 0"));
+        Assert.Contains("Placeholder line: the team talks about the week", Play("click btnConvoChoice1"));
+        string done = Play("click btnConvoChoice1");
+
+        Assert.Contains("[shown] UIPlayers", done);
+        Assert.Contains("[enabled] btnDonePlyr", done);
+        Assert.Equal(0, Engine.Errors);
+    }
+
+    /// <summary>Players left waiting are not talked to, but they like the owner less.</summary>
+    [Fact]
+    public void IgnoringThePlayersOpensNoTalkAndCosts()
+    {
+        clsPlayer zephyr = Team("Dots").First();
+        float[] before = SaveLoadTests.Regard(zephyr);
+        string ignored = Play("TalkToPlayers", "DonePlayers");
+
+        Assert.DoesNotContain("txtPlyrTalk", ignored);
+        Assert.Contains("careful about ignoring your players", ignored);
+        Assert.NotEqual(before, SaveLoadTests.Regard(zephyr));
+        Assert.Equal(0, Engine.Errors);
+    }
 }

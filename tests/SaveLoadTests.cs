@@ -10,7 +10,7 @@ public class SaveLoadTests
 {
     static clsPlayer Zephyr() => Scene.Main.GetComponent<PlyrXMLAIInterface>().allPlayers.Single(p => p.plyrName == "Zephyr Zaim");
 
-    static float[] Regard(clsPlayer player)
+    internal static float[] Regard(clsPlayer player)
     {
         string[] names = new string[0], facets = new string[0];
         float[] values = new float[0];
