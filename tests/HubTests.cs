@@ -23,6 +23,8 @@ public class HubTests : IDisposable
 
     static string Play(params string[] lines) => string.Concat(lines.Select(Scene.Run));
 
+    static float Alpha(string panel) => GameObject.Find(panel).GetComponent<CanvasGroup>().alpha;
+
     static System.Collections.Generic.List<clsPlayer> Team(string team) =>
         Scene.Main.GetComponent<PlyrXMLAIInterface>().allPlayers.Where(p => p.plyrTeam == team).ToList();
 
@@ -113,6 +115,21 @@ public class HubTests : IDisposable
         Assert.DoesNotContain("txtPlyrTalk", ignored);
         Assert.Contains("careful about ignoring your players", ignored);
         Assert.NotEqual(before, SaveLoadTests.Regard(zephyr));
+        Assert.Equal(0, Engine.Errors);
+    }
+
+    /// <summary>A manager's hint exit (ExitNoHints) and a player's trade exit (ExitAndTrade) also end the talk back at their lists.</summary>
+    [Fact]
+    public void HintAndTradeExitsEndBackAtTheLists()
+    {
+        Play("TalkToManagers", "LoadManager 7");
+        Scene.Main.GetComponent<ManagerLoader>().DoneDialogueHints(1);
+        Assert.Equal((1f, 0f), (Alpha("UIManagers"), Alpha("pnlConvoBar")));
+
+        Play("DoneManagers", "TalkToPlayers", "BtnPlyrChoicePressed 0");
+        Scene.Main.GetComponent<PlayerLoader>().TradeTalks(1);
+        Assert.Equal((1f, 0f), (Alpha("UIPlayers"), Alpha("pnlConvoBar")));
+        Assert.True(GameObject.Find("btnDonePlyr").GetComponent<Button>().interactable);
         Assert.Equal(0, Engine.Errors);
     }
 }
