@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Host;
@@ -8,20 +6,9 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>The week's hub actions, played from a new game's week-1 hub as the player types them.</summary>
-public class HubTests : IDisposable
+public class HubTests : GameTest
 {
-    readonly string save = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "hubtests-" + Guid.NewGuid().ToString("N"))).FullName;
-
-    public HubTests()
-    {
-        Scene.Build(ToolsTests.RepoAssets(), save);
-        foreach (string line in new[] { "BtnLoadClicked 0", "OpContinue1", "BtnCabinet true", "BtnDrawer true", "BtnNotebook 2", "BeginGame", "click btnConvoChoice1" })
-            Scene.Run(line);
-    }
-
-    public void Dispose() => Directory.Delete(save, true);
-
-    static string Play(params string[] lines) => string.Concat(lines.Select(Scene.Run));
+    public HubTests() => Play("BtnLoadClicked 0", "OpContinue1", "BtnCabinet true", "BtnDrawer true", "BtnNotebook 2", "BeginGame", "click btnConvoChoice1");
 
     static float Alpha(string panel) => GameObject.Find(panel).GetComponent<CanvasGroup>().alpha;
 

@@ -1,12 +1,10 @@
-using System;
-using System.IO;
 using System.Linq;
 using Host;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class SaveLoadTests
+public class SaveLoadTests : GameTest
 {
     static clsPlayer Zephyr() => Scene.Main.GetComponent<PlyrXMLAIInterface>().allPlayers.Single(p => p.plyrName == "Zephyr Zaim");
 
@@ -25,41 +23,32 @@ public class SaveLoadTests
     [Fact]
     public void NewGamePlayersLoadAndASavedSeasonLoadsBack()
     {
-        string save = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "savetests-" + Guid.NewGuid().ToString("N"))).FullName;
-        try
-        {
-            Scene.Build(ToolsTests.RepoAssets(), save);
-            Scene.Run("BtnLoadClicked 0");
-            clsPlayer zephyr = Zephyr();
-            Assert.Equal(("Dots", "C", "he", 0.9f, "running", "none"), (zephyr.plyrTeam, zephyr.plyrPosition, zephyr.plyrGender, zephyr.plyrMaxToughness, zephyr.plyrFaveAbility, zephyr.plyrInjuryType));
-            Assert.Equal("he", Scene.Main.GetComponent<PlyrXMLAIInterface>().GetGender("Zephyr Zaim"));
-            Assert.Equal(7, Scene.Main.GetComponent<PlyrXMLAIInterface>().GetPlyrsOnTeam("Dots").Count);
-            Assert.NotEqual(0f, zephyr.plyrAI.CharSingleFacetTool("Trust"));
+        Scene.Run("BtnLoadClicked 0");
+        clsPlayer zephyr = Zephyr();
+        Assert.Equal(("Dots", "C", "he", 0.9f, "running", "none"), (zephyr.plyrTeam, zephyr.plyrPosition, zephyr.plyrGender, zephyr.plyrMaxToughness, zephyr.plyrFaveAbility, zephyr.plyrInjuryType));
+        Assert.Equal("he", Scene.Main.GetComponent<PlyrXMLAIInterface>().GetGender("Zephyr Zaim"));
+        Assert.Equal(7, Scene.Main.GetComponent<PlyrXMLAIInterface>().GetPlyrsOnTeam("Dots").Count);
+        Assert.NotEqual(0f, zephyr.plyrAI.CharSingleFacetTool("Trust"));
 
-            zephyr.plyrTeam = "Rabbits";
-            zephyr.stTtlGoalsMade = 3;
-            zephyr.stTtlKicksMade = 2;
-            float[] before = Regard(zephyr);
-            zephyr.plyrAI.AINoResult("Player", "kind", true);
-            float[] changed = Regard(zephyr);
-            Assert.NotEqual(before, changed);
-            Assert.Equal("Zephyr Zaim", Scene.Main.GetComponent<PlyrXMLAIInterface>().ReturnMostPoints("Rabbits")[0]);
-            Scene.Run("SaveGame false");
-            Assert.Equal(0, Engine.Errors);
+        zephyr.plyrTeam = "Rabbits";
+        zephyr.stTtlGoalsMade = 3;
+        zephyr.stTtlKicksMade = 2;
+        float[] before = Regard(zephyr);
+        zephyr.plyrAI.AINoResult("Player", "kind", true);
+        float[] changed = Regard(zephyr);
+        Assert.NotEqual(before, changed);
+        Assert.Equal("Zephyr Zaim", Scene.Main.GetComponent<PlyrXMLAIInterface>().ReturnMostPoints("Rabbits")[0]);
+        Scene.Run("SaveGame false");
+        Assert.Equal(0, Engine.Errors);
 
-            Scene.Build(ToolsTests.RepoAssets(), save);
-            Assert.True(GameObject.Find("btnLoadGame").GetComponent<Button>().interactable);
-            Scene.Run("BtnLoadClicked 1");
+        Scene.Build(RepoAssets(), save);
+        Assert.True(GameObject.Find("btnLoadGame").GetComponent<Button>().interactable);
+        Scene.Run("BtnLoadClicked 1");
 
-            Assert.Equal(0, Engine.Errors);
-            zephyr = Zephyr();
-            Assert.Equal(("Rabbits", 3, 2), (zephyr.plyrTeam, zephyr.stTtlGoalsMade, zephyr.stTtlKicksMade));
-            Assert.Equal(changed, Regard(zephyr));
-            Assert.Equal(6, Scene.Main.GetComponent<PlyrXMLAIInterface>().GetPlyrsOnTeam("Dots").Count);
-        }
-        finally
-        {
-            Directory.Delete(save, true);
-        }
+        Assert.Equal(0, Engine.Errors);
+        zephyr = Zephyr();
+        Assert.Equal(("Rabbits", 3, 2), (zephyr.plyrTeam, zephyr.stTtlGoalsMade, zephyr.stTtlKicksMade));
+        Assert.Equal(changed, Regard(zephyr));
+        Assert.Equal(6, Scene.Main.GetComponent<PlyrXMLAIInterface>().GetPlyrsOnTeam("Dots").Count);
     }
 }

@@ -24,7 +24,7 @@ public class ToolsTests
     [Fact]
     public void ToolsOnTheSeedMakeWhatANewGameLoads()
     {
-        string initial = Path.Combine(RepoAssets(), "Manager", "Initial");
+        string initial = Path.Combine(GameTest.RepoAssets(), "Manager", "Initial");
         string root = Path.Combine(Path.GetTempPath(), "toolstests-" + Guid.NewGuid().ToString("N"));
         string data = Path.Combine(root, "Assets");
         string save = Directory.CreateDirectory(Path.Combine(root, "save")).FullName;
@@ -60,13 +60,5 @@ public class ToolsTests
         {
             Directory.Delete(root, true);
         }
-    }
-
-    internal static string RepoAssets()
-    {
-        for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-            if (Directory.Exists(Path.Combine(dir.FullName, "Assets", "Manager", "Initial")))
-                return Path.Combine(dir.FullName, "Assets");
-        throw new DirectoryNotFoundException("Assets/Manager/Initial");
     }
 }
