@@ -43,7 +43,7 @@ public class PlyrXMLAIInterface : MonoBehaviour {
 			foreach (XElement field in thisPlyr.Elements()) {
 				var property = typeof(clsPlayer).GetProperty (field.Name.LocalName);
 				if (property != null) {
-					property.SetValue (myPlayer, Convert.ChangeType (field.Value, property.PropertyType));
+					property.SetValue (myPlayer, Convert.ChangeType (field.Value, property.PropertyType, System.Globalization.CultureInfo.InvariantCulture));
 				}
 			}
 			myPlayer.numDesired = Convert.ToInt32 (thisPlyr.Element ("othersDesired").Attribute ("ttlDesired").Value);
