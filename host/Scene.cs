@@ -43,7 +43,7 @@ namespace Host
         /// <summary>
         /// The scene's layout that the code reads: the line-up's columns (the bench "Image1".."Image7",
         /// a row each, and the starters "Image"), the trade screen's columns, and the names' first places
-        /// (six starters in order, one on the bench). The columns sit where the drag scripts snap to.
+        /// (six starters in order, one on the bench; on the trade screen, the Dots on the left, the other team on the right). The columns sit where the drag scripts snap to.
         /// </summary>
         static readonly (string name, float x, float y)[] layout =
         {
@@ -52,6 +52,10 @@ namespace Host
             ("AvailPlyrText1", 100, 250), ("AvailPlyrText2", 100, 200), ("AvailPlyrText3", 100, 150), ("AvailPlyrText4", 100, 100),
             ("AvailPlyrText5", 100, 50), ("AvailPlyrText6", 100, 0), ("AvailPlyrText7", -400, -50),
             ("trdImage1", -600, 0), ("trdPoolImage1", -250, 0), ("trdPoolImage1 (1)", -50, 0), ("trdOppImg1", 250, 0),
+            ("trdAvailPlyrText1", -600, 250), ("trdAvailPlyrText2", -600, 200), ("trdAvailPlyrText3", -600, 150), ("trdAvailPlyrText4", -600, 100),
+            ("trdAvailPlyrText5", -600, 50), ("trdAvailPlyrText6", -600, 0), ("trdAvailPlyrText7", -600, -50),
+            ("trdOppPlyrText1", 250, 250), ("trdOppPlyrText2", 250, 200), ("trdOppPlyrText3", 250, 150), ("trdOppPlyrText4", 250, 100),
+            ("trdOppPlyrText5", 250, 50), ("trdOppPlyrText6", 250, 0), ("trdOppPlyrText7", 250, -50),
         };
 
         /// <summary>The panels that hold the buttons the code wires: a hidden panel takes no clicks.</summary>

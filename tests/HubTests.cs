@@ -46,21 +46,45 @@ public class HubTests : GameTest
         Assert.Equal(0, Engine.Errors);
     }
 
-    /// <summary>A counter-offer taken moves one player each way; both rosters keep seven.</summary>
+    /// <summary>
+    /// Ask stays off until a name of each side is in the offer; the manager answers that offer, and a trade
+    /// agreed (the offer, or a counter-offer taken) moves exactly the names in the offer, one each way.
+    /// The answer is the managers' dice, so the offer is made again after a refusal.
+    /// </summary>
     [Fact]
-    public void TakingACounterOfferTradesOnePlayerEachWay()
+    public void AnOfferMadeAndAgreedTradesExactlyThosePlayers()
     {
-        var dots = Team("Dots").Select(p => p.plyrName).ToList();
-        Play("TalkToManagers", "LoadManager 3", "click btnConvoChoice1", "click btnConvoChoice3",
-             "drag trdAvailPlyrText1 -250 175", "drag trdOppPlyrText1 -50 175");
+        Play("TalkToManagers", "LoadManager 3", "click btnConvoChoice1", "click btnConvoChoice3");
         string peoria = Scene.Main.GetComponent<MngrXMLAIInterface>().allManagers.Single(m => m.mngrName == "Peoria").mngrTeam;
+        Button ask = GameObject.Find("btnAskTrade").GetComponent<Button>();
+        string Name(string text) => GameObject.Find(text).GetComponent<Text>().text;
+        string[] Offer() => new[] { "trdAvailPlyrText", "trdOppPlyrText" }.SelectMany(side => Enumerable.Range(1, 7).Select(i => side + i))
+            .Where(t => GameObject.Find(t).GetComponent<RectTransform>().anchoredPosition.x is -250f or -50f).Select(Name).ToArray();
 
-        Assert.Contains("txtSpeech: How about this instead?", Play("TryTrade"));
-        Play("YesToCounter", "TradeScript.DoneTrading");
+        for (int tries = 0; ; tries++)
+        {
+            var dots = Team("Dots").Select(p => p.plyrName).ToList();
+            Play("drag trdAvailPlyrText7 -250 175");
+            Assert.False(ask.interactable);
+            Play("drag trdOppPlyrText4 -50 175");
+            Assert.True(ask.interactable);
+            string[] offer = Offer();
+            Assert.Equal(new[] { Name("trdAvailPlyrText7"), Name("trdOppPlyrText4") }, offer);
 
-        Assert.Equal(7, Team("Dots").Count);
-        Assert.Equal(7, Team(peoria).Count);
-        Assert.Single(dots.Except(Team("Dots").Select(p => p.plyrName)));
+            string answer = Play("TryTrade");
+            string[] traded = answer.Contains("How about this instead?") ? Offer() : answer.Contains("Yes!") ? offer : new string[0];
+            if (answer.Contains("How about this instead?")) Play("YesToCounter");
+            if (traded.Length == 2)
+            {
+                Assert.Equal(new[] { traded[1] }, Team("Dots").Select(p => p.plyrName).Except(dots));
+                Assert.Equal(new[] { traded[0] }, dots.Except(Team("Dots").Select(p => p.plyrName)));
+                Assert.Equal(7, Team(peoria).Count);
+                break;
+            }
+            Assert.Equal(dots, Team("Dots").Select(p => p.plyrName));
+            Assert.True(tries < 30, "no offer was agreed in 30 tries");
+            Scene.Main.GetComponent<TradeScript>().StartTrade(peoria, 1);
+        }
         Assert.Equal(0, Engine.Errors);
     }
 
