@@ -125,6 +125,8 @@ public class StartGameSim : MonoBehaviour {
 				availPlyrs[j].text = plyr.plyrName;
 				injuries.Add(plyr.plyrInjuryType);
 				int k = j + 1;
+				GameObject.Find("AvailPlyrText" + k).GetComponent<DragDropAvailPlyr>().ChangeInjury("none");
+				GameObject.Find("Image" + k).GetComponent<Image>().color = Color.white;
 				if (injuries[j] != "none") {
 					GameObject.Find("AvailPlyrText" + k).GetComponent<DragDropAvailPlyr>().ChangeInjury(injuries[j]);
 					GameObject.Find("Image" + k).GetComponent<Image>().color = Color.gray;
