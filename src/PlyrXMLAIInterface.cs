@@ -113,6 +113,11 @@ public class PlyrXMLAIInterface : MonoBehaviour {
 		}
 		File.WriteAllText (filePathS + "/xmltblPlayers.xml", GetComponent<SaveXMLCreator>().encryptData (tblPlayers.ToString ()));
 
+		// the managers' table as ManagerXMLCreator writes it, with the flags changed in play
+		XElement tblManagers = new XElement ("tblManagers", GetComponent<MngrXMLAIInterface>().allManagers.Select ((m, i) => new XElement ("Manager",
+			new XAttribute ("ID", i), new XAttribute ("Name", m.mngrName), new XAttribute ("Team", m.mngrTeam), new XElement ("Values", m.mngrValues),
+			new XElement ("TriedTrade", m.mngrTriedTrade), new XElement ("Drinks", m.mngrDrinks), new XElement ("NoHints", m.mngrNoHints))));
+		File.WriteAllText (filePathS + "/xmltblManagers.xml", GetComponent<SaveXMLCreator>().encryptData (tblManagers.ToString ()));
 		foreach (clsManager mngr in GetComponent<MngrXMLAIInterface>().allManagers.Where (m => m.mngrName != "Player")) {
 			mngr.managerAI.SaveOnlyCVals ();
 			mngr.managerAI.SaveOnlyPVals ();
@@ -130,8 +135,8 @@ public class PlyrXMLAIInterface : MonoBehaviour {
 		GetComponent<CopyThese>().DirectoryCopy (filePathRM, filePathSRM, false);
 		foreach (string table in Directory.GetFiles (filePath)) {
 			string name = Path.GetFileName (table);
-			// SaveGame has just written these two into the save folder
-			if (name != "xmltblPlayers.xml" && name != "xmltblGameText.xml" && name != "xmltblSaveExtras.xml") {
+			// written above, or by SaveGame, into the save folder
+			if (name != "xmltblPlayers.xml" && name != "xmltblManagers.xml" && name != "xmltblGameText.xml" && name != "xmltblSaveExtras.xml") {
 				File.Copy (table, filePathS + "/" + name, true);
 			}
 		}

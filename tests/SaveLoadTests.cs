@@ -51,4 +51,26 @@ public class SaveLoadTests : GameTest
         Assert.Equal(changed, Regard(zephyr));
         Assert.Equal(6, Scene.Main.GetComponent<PlyrXMLAIInterface>().GetPlyrsOnTeam("Dots").Count);
     }
+
+    /// <summary>
+    /// The managers' flags changed in play (drinks, a tried trade, no hints) are saved and loaded back,
+    /// so Anthony, who drank with you in week 1, opens his drinks follow-up in week 2 after a load.
+    /// </summary>
+    [Fact]
+    public void ManagersFlagsAreSavedAndPickTheirTalksAfterALoad()
+    {
+        Play("BtnLoadClicked 0", "OpContinue1", "BtnCabinet true", "BtnDrawer true", "BtnNotebook 2", "BeginGame", "click btnConvoChoice1");
+        MngrXMLAIInterface managers = Scene.Main.GetComponent<MngrXMLAIInterface>();
+        managers.ChangeDrinks("Anthony", true);
+        managers.ChangeTriedTrade("Peoria", true);
+        managers.ChangeNoHints("Ursula", true);
+        Play("GameClick", "ChangeStartClicked", "click btnOfficeNo", "ButtonSplashClicked", "CoachSplash", "click btnOfficeNo", "click btnConvoChoice2", "SaveGame false");
+
+        Scene.Build(RepoAssets(), save);
+        Play("BtnLoadClicked 1");
+        managers = Scene.Main.GetComponent<MngrXMLAIInterface>();
+        Assert.Equal((true, true, true), (managers.GetDrinks("Anthony"), managers.GetTriedTrade("Peoria"), managers.GetNoHints("Ursula")));
+        Assert.Contains("txtMngrTalk: Placeholder line: the manager greets you (conversation 2", Play("TalkToManagers", "LoadManager 6"));
+        Assert.Equal(0, Engine.Errors);
+    }
 }
