@@ -15,4 +15,24 @@ public class CoachTalkTests : GameTest
         Assert.Contains("[enabled] btnPractice", advanced);
         Assert.Equal(0, UnityEngine.Engine.Errors);
     }
+
+    /// <summary>
+    /// The week-1 talk offers to throw away a notebook left in the drawer, and not one already thrown
+    /// out of the window; either way the notebook counts as thrown (1) for the weeks after.
+    /// </summary>
+    [Fact]
+    public void TheNotebookIsThrownAwayOnce()
+    {
+        foreach (string opening in new[] { "BtnNotebook 1", "BtnNotebook 0" })
+        {
+            Host.Scene.Build(RepoAssets(), save);
+            Play("BtnLoadClicked 0", "OpContinue1", "BtnCabinet true", "BtnDrawer true", opening, "BeginGame");
+            string asked = Play("click btnConvoChoice2");
+            if (asked.Contains("btnConvoChoice2: Throw it away.")) Play("click btnConvoChoice2");
+            else Assert.Equal("BtnNotebook 0", opening);
+            Play("key space");
+            Assert.Equal(1, Host.Scene.Main.GetComponent<SeasonManager>().NotebookThrown());
+        }
+        Assert.Equal(0, UnityEngine.Engine.Errors);
+    }
 }
