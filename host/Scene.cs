@@ -58,14 +58,86 @@ namespace Host
             ("trdOppPlyrText5", 250, 50), ("trdOppPlyrText6", 250, 0), ("trdOppPlyrText7", 250, -50),
         };
 
-        /// <summary>The panels that hold the buttons the code wires: a hidden panel takes no clicks.</summary>
+        /// <summary>
+        /// The panels that hold the buttons (a hidden panel takes no clicks) and the texts (shown with their panel), where
+        /// the code shows which: the method that shows the panel enables or fills them.
+        /// </summary>
         static readonly Dictionary<string, string> parents = new Dictionary<string, string>
         {
             ["btnConvoChoice1"] = "pnlConvoBar", ["btnConvoChoice2"] = "pnlConvoBar", ["btnConvoChoice3"] = "pnlConvoBar",
             ["btnOfficeYes"] = "UIOffice", ["btnOfficeNo"] = "UIOffice", ["btnOfficeLeft"] = "UIOffice",
+            ["btnWarnGoBack"] = "UIWarnPlayer", ["btnWarnMiddle"] = "UIWarnPlayer", ["btnWarnCont"] = "UIWarnPlayer",
+            ["btnChoice1"] = "UIManagers", ["btnChoice2"] = "UIManagers", ["btnChoice3"] = "UIManagers", ["btnChoice4"] = "UIManagers",
+            ["btnChoice5"] = "UIManagers", ["btnChoice6"] = "UIManagers", ["btnChoice7"] = "UIManagers", ["btnDoneMngr"] = "UIManagers",
+            ["btnPChoice1"] = "UIPlayers", ["btnPChoice2"] = "UIPlayers", ["btnPChoice3"] = "UIPlayers", ["btnPChoice4"] = "UIPlayers",
+            ["btnPChoice5"] = "UIPlayers", ["btnPChoice6"] = "UIPlayers", ["btnPChoice7"] = "UIPlayers", ["btnDonePlyr"] = "UIPlayers",
+            ["btnAskTrade"] = "UITrades", ["btnYesCntr"] = "UITrades", ["btnDone"] = "UITrades", ["btnDone2"] = "UITrades",
+            ["btnPressWeekOne"] = "UIPress", ["btnPressWeekTwo"] = "UIPress", ["btnPressWeekThree"] = "UIPress",
+            ["btnPressWeekFour"] = "UIPress", ["btnPressQuit"] = "UIPress",
+            ["btnWeekOne"] = "UISchedule", ["btnWeekTwo"] = "UISchedule", ["btnWeekThree"] = "UISchedule", ["btnWeekFour"] = "UISchedule",
+            ["btnWeekFive"] = "UISchedule", ["btnWeekSix"] = "UISchedule", ["btnWeekSeven"] = "UISchedule", ["btnWeekEight"] = "UISchedule",
+            ["btnHideSched"] = "UISchedule",
+            ["btnStartPractice"] = "UIScreen3", ["btnNoPractice"] = "UIScreen3",
+            ["btnSimGames"] = "UIScreen1", ["btnNoGames"] = "UIScreen1", ["btnGameSplash"] = "gameSplash", ["btnCoachCont"] = "UICoach",
+            ["btnNBPrevious"] = "UINotebook", ["btnNBNext"] = "UINotebook", ["btnNBExit"] = "UINotebook",
+            ["btnClFeelings"] = "UIClosing", ["btnClStats"] = "UIClosing", ["btnClCredits"] = "UIClosing",
+            ["btnStatFeelings"] = "UIClosingStats", ["btnStatStats"] = "UIClosingStats", ["btnStatCredits"] = "UIClosingStats",
+            ["txtAniStandings"] = "UIStandings", ["txtShpStandings"] = "UIStandings", ["txtAWins"] = "UIStandings",
+            ["txtALoss"] = "UIStandings", ["txtATies"] = "UIStandings", ["txtABns"] = "UIStandings", ["txtAPnts"] = "UIStandings",
+            ["txtSWins"] = "UIStandings", ["txtSLoss"] = "UIStandings", ["txtSTies"] = "UIStandings", ["txtSBns"] = "UIStandings",
+            ["txtSPnts"] = "UIStandings",
+        };
+
+        /// <summary>A panel that lies over another while shown (the game's splash over the game screen, until its continue).</summary>
+        static readonly Dictionary<string, string> covers = new Dictionary<string, string> { ["gameSplash"] = "UIScreen1" };
+
+        /// <summary>
+        /// The scene's wiring of the buttons the code finds by name to the handlers no code calls, as the handler is typed.
+        /// Left out where the code does not tell the handler (btnMore, btnOptions, btnDrinkContinue, btnClFinish,
+        /// btnClRestart, btnStatFinish, btnStatRestart).
+        /// </summary>
+        static readonly Dictionary<string, string> wiring = new Dictionary<string, string>
+        {
+            ["btnNewGame"] = "BtnLoadClicked 0", ["btnLoadGame"] = "BtnLoadClicked 1",
+            ["btnPractice"] = "Practice", ["btnStartPractice"] = "StartPracticeSim.OnButtonClick", ["btnNoPractice"] = "NoPractYet",
+            ["btnTalkToPlayers"] = "TalkToPlayers", ["btnPChoice1"] = "BtnPlyrChoicePressed 0", ["btnPChoice2"] = "BtnPlyrChoicePressed 1",
+            ["btnPChoice3"] = "BtnPlyrChoicePressed 2", ["btnPChoice4"] = "BtnPlyrChoicePressed 3", ["btnPChoice5"] = "BtnPlyrChoicePressed 4",
+            ["btnPChoice6"] = "BtnPlyrChoicePressed 5", ["btnPChoice7"] = "BtnPlyrChoicePressed 6", ["btnDonePlyr"] = "DonePlayers",
+            ["btnTalkToMgrs"] = "TalkToManagers", ["btnChoice1"] = "LoadManager 1", ["btnChoice2"] = "LoadManager 2",
+            ["btnChoice3"] = "LoadManager 3", ["btnChoice4"] = "LoadManager 4", ["btnChoice5"] = "LoadManager 5",
+            ["btnChoice6"] = "LoadManager 6", ["btnChoice7"] = "LoadManager 7", ["btnDoneMngr"] = "DoneManagers",
+            ["btnAskTrade"] = "TryTrade", ["btnYesCntr"] = "YesToCounter", ["btnDone"] = "TradeScript.DoneTrading", ["btnDone2"] = "TradeScript.DoneTrading",
+            ["btnTalkToPress"] = "ShowPress", ["btnPressWeekOne"] = "Press 1", ["btnPressWeekTwo"] = "Press 2", ["btnPressWeekThree"] = "Press 3",
+            ["btnPressWeekFour"] = "Press 4", ["btnPressQuit"] = "DonePress",
+            ["btnViewSched"] = "ViewSchedule", ["btnWeekOne"] = "Schedule 1", ["btnWeekTwo"] = "Schedule 2", ["btnWeekThree"] = "Schedule 3",
+            ["btnWeekFour"] = "Schedule 4", ["btnWeekFive"] = "Schedule 5", ["btnWeekSix"] = "Schedule 6", ["btnWeekSeven"] = "Schedule 7",
+            ["btnWeekEight"] = "Schedule 8", ["btnHideSched"] = "HideSchedule",
+            ["btnPlayGame"] = "GameClick", ["btnSimGames"] = "ChangeStartClicked", ["btnNoGames"] = "NoGamesYet",
+            ["btnGameSplash"] = "ButtonSplashClicked", ["btnCoachCont"] = "CoachSplash",
+            ["btnViewNotebook"] = "ShowNotebook", ["btnNBPrevious"] = "NBPreviousPg", ["btnNBNext"] = "NBNextPg", ["btnNBExit"] = "DoneNotebook",
+            ["btnClFeelings"] = "ShowFeelings", ["btnClStats"] = "ViewStats", ["btnClCredits"] = "ShowCredits",
+            ["btnStatFeelings"] = "ShowFeelings", ["btnStatStats"] = "ViewStats", ["btnStatCredits"] = "ShowCredits",
+            ["btnSave"] = "SaveGame false", ["btnQuit"] = "QuitGame", ["btnMusic"] = "MusicOnOff",
+        };
+
+        /// <summary>The panels the code only shows on demand and never hides at the start: the scene has them hidden.</summary>
+        static readonly string[] hiddenAtStart =
+        {
+            "UIOpening", "UIOpeningB", "UIOpeningC", "UIOpeningC2", "UIOpeningC2N", "UIOpeningC3", "UIOpeningC3M", "UIOpeningC3N",
+            "pnlSidebar", "pnlBottomOnly", "pnlBottombar", "pnlConvoBar", "UICoach", "UICoachTalk", "UICoachNote", "UIScreen1", "UIScreen3",
+            "UIManagers", "UIManagerTalk", "UIPlayers", "UIPlayerTalk", "UITrades", "UIPress", "UISchedule", "UIStandings", "UIOffice",
+            "UIWarnPlayer", "UINotebook", "UIClosing", "UIClosingStats",
+        };
+
+        /// <summary>The scripts on scene objects other than Main: the standings hover on the record, the conversation buttons' hover.</summary>
+        static readonly (string name, string script)[] sceneScripts =
+        {
+            ("txtRecord", "MouseOverText"),
+            ("btnConvoChoice1", "ConvoMouseOverNot"), ("btnConvoChoice2", "ConvoMouseOverNot"), ("btnConvoChoice3", "ConvoMouseOverNot"),
         };
 
         static Dictionary<GameObject, State> shown = new Dictionary<GameObject, State>();
+        static GameObject hovered;
 
         public static GameObject Main { get; private set; }
         public static bool QuitRequested => Application.quitRequested;
@@ -75,6 +147,12 @@ namespace Host
         {
             Prepare(dataPath, savePath);
             foreach (var (name, x, y) in layout) GameObject.Find(name).GetComponent<RectTransform>().anchoredPosition = new Vector2(x, y);
+            foreach (string name in hiddenAtStart)
+            {
+                CanvasGroup group = GameObject.Find(name).GetComponent<CanvasGroup>();
+                (group.alpha, group.interactable, group.blocksRaycasts) = (0f, false, false);
+                shown[group.gameObject] = Read(group.gameObject);
+            }
             Main = Add("Main", mainScripts);
             foreach (string tag in managerTags) Add(tag, "DrawDialogue").tag = tag;
             Add("Coach Christine Uno", "DrawDialogueC").tag = "Coach Christine Uno";
@@ -85,6 +163,7 @@ namespace Host
                 Add("trdAvailPlyrText" + i, "DragDropTrade");
                 Add("trdOppPlyrText" + i, "DragDropTrade");
             }
+            foreach (var (name, script) in sceneScripts) Add(name, script);
             return Settle();
         }
 
@@ -119,6 +198,7 @@ namespace Host
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             Engine.Reset();
             shown = new Dictionary<GameObject, State>();
+            hovered = null;
             Application.dataPath = dataPath;
             Application.persistentDataPath = savePath;
         }
@@ -138,6 +218,8 @@ namespace Host
             switch (words[0])
             {
                 case "click": return Click(rest);
+                case "choose": return Choose(rest);
+                case "hover": return Hover(rest);
                 case "key":
                     if (!Enum.TryParse(rest, true, out KeyCode key)) return "no key " + rest;
                     Input.PressKey(key);
@@ -149,8 +231,22 @@ namespace Host
                     if (words.Length < 4) return "drag <object> <x> <y>";
                     return Drag(string.Join(" ", words.Skip(1).Take(words.Length - 3)),
                                 float.Parse(words[^2]), float.Parse(words[^1]));
-                default: return Call(words[0], rest);
+                default: return Wired(string.Join(" ", words)) ?? Call(words[0], rest);
             }
+        }
+
+        /// <summary>Why a typed handler can't run: no button the scene wires to it can be clicked (null if one can, or none is wired).</summary>
+        static string Wired(string line)
+        {
+            string why = null;
+            foreach (var (button, handler) in wiring)
+                if (handler.Equals(line, StringComparison.OrdinalIgnoreCase) || handler.EndsWith("." + line, StringComparison.OrdinalIgnoreCase)
+                    || line.EndsWith("." + handler, StringComparison.OrdinalIgnoreCase))
+                {
+                    why = Unreachable(button);
+                    if (why == null) return null;
+                }
+            return why;
         }
 
         /// <summary>Calls a public method of a script on Main ("Method" or "Script.Method"), converting the argument.</summary>
@@ -181,23 +277,75 @@ namespace Host
             return null;
         }
 
-        /// <summary>Clicks a button as Unity's event system would deliver it: only if it is reachable.</summary>
+        /// <summary>Clicks a button as Unity's event system would deliver it: only if it is reachable; a scene-wired one calls its handler.</summary>
         static string Click(string name)
         {
             GameObject go = Engine.Lookup(name);
             if (go == null) return $"no object {name}";
             Button button = go.Existing<Button>();
-            if (button == null || button.onClick.listenerCount == 0)
-                return $"{name} has no listener set by code (if the scene wired it, type its handler's name)";
+            bool wired = wiring.TryGetValue(name, out string handler);
+            if (!wired && (button == null || button.onClick.listenerCount == 0))
+                return $"{name} has no listener set by code nor a handler wired by the scene";
+            string why = Unreachable(name);
+            if (why != null) return why;
+            if (!wired)
+            {
+                button.onClick.Invoke();
+                return null;
+            }
+            string[] words = handler.Split(' ', 2);
+            return Call(words[0], words.Length > 1 ? words[1] : "");
+        }
+
+        /// <summary>Why a pointer can't reach an object: inactive, a disabled button, a hidden panel holding it, or one covering it.</summary>
+        static string Unreachable(string name)
+        {
+            GameObject go = Engine.Lookup(name);
+            if (go == null) return $"no object {name}";
             if (!go.activeSelf) return $"{name} is not active";
-            if (!button.interactable) return $"{name} is not interactable";
-            foreach (GameObject holder in new[] { go, parents.TryGetValue(name, out string parent) ? Engine.Lookup(parent) : null })
+            if (go.Existing<Button>()?.interactable == false) return $"{name} is not interactable";
+            string parent = parents.TryGetValue(name, out string p) ? p : null;
+            foreach (GameObject holder in new[] { go, parent == null ? null : Engine.Lookup(parent) })
             {
                 CanvasGroup group = holder?.Existing<CanvasGroup>();
                 if (group != null && (group.alpha == 0f || !group.interactable || !group.blocksRaycasts))
                     return $"{name} is hidden (the CanvasGroup of {holder.name} is off)";
             }
-            button.onClick.Invoke();
+            foreach (var (over, under) in covers)
+            {
+                CanvasGroup group = under == parent ? Engine.Lookup(over)?.Existing<CanvasGroup>() : null;
+                if (group != null && group.alpha > 0f && group.blocksRaycasts) return $"{name} is covered by {over}";
+            }
+            return null;
+        }
+
+        /// <summary>Picks a dropdown's option by its text, as the player would from its list.</summary>
+        static string Choose(string rest)
+        {
+            int cut = rest.IndexOf(' ');
+            if (cut < 0) return "choose <dropdown> <option>";
+            string name = rest.Substring(0, cut), option = rest.Substring(cut + 1).Trim();
+            Dropdown dropdown = Engine.Lookup(name)?.Existing<Dropdown>();
+            if (dropdown == null) return $"no dropdown {name}";
+            if (!dropdown.gameObject.activeSelf) return $"{name} is not active";
+            if (!dropdown.interactable) return $"{name} is not interactable";
+            int index = dropdown.options.FindIndex(o => o.text == option);
+            if (index < 0) return $"{name} has no option {option} (it has: {string.Join(", ", dropdown.options.Select(o => o.text))})";
+            dropdown.value = index;
+            return null;
+        }
+
+        /// <summary>Moves the pointer onto an object: the one under it before gets its pointer-exit, this one its pointer-enter.</summary>
+        static string Hover(string name)
+        {
+            string why = Unreachable(name);
+            if (why != null) return why;
+            var data = new PointerEventData();
+            foreach (IPointerExitHandler handler in hovered?.components.OfType<IPointerExitHandler>().ToList() ?? new List<IPointerExitHandler>())
+                handler.OnPointerExit(data);
+            hovered = Engine.Lookup(name);
+            foreach (IPointerEnterHandler handler in hovered.components.OfType<IPointerEnterHandler>().ToList())
+                handler.OnPointerEnter(data);
             return null;
         }
 
@@ -228,29 +376,47 @@ namespace Host
             return Changes();
         }
 
-        /// <summary>What the screen shows of one object.</summary>
-        record struct State(bool Visible, string Text, bool Enabled);
+        /// <summary>What the screen shows of one object (a dropdown's text is its chosen option; a line-up name has a place).</summary>
+        record struct State(bool Visible, string Text, bool Enabled, string Place);
 
         static State Read(GameObject go)
         {
             CanvasGroup group = go.Existing<CanvasGroup>();
+            Dropdown dropdown = go.Existing<Dropdown>();
             return new State(go.activeSelf && (group == null || group.alpha > 0f),
-                             go.Existing<Text>()?.text ?? "",
-                             go.Existing<Button>()?.interactable ?? true);
+                             go.Existing<Text>()?.text ?? (dropdown?.options.Count > 0 ? dropdown.options[dropdown.value].text : ""),
+                             go.Existing<Button>()?.interactable ?? true,
+                             go.Existing<DragDropAvailPlyr>() != null ? Place(go) : "");
         }
 
-        /// <summary>Each text changed, panel shown or hidden, and button enabled or disabled since last time.</summary>
+        /// <summary>Where a line-up name stands, by the columns the line-up reads ("Image" plays, "Image1" the bench; rows 1..6 at y 250 … 0), and whether the code greyed its row as unavailable.</summary>
+        static string Place(GameObject go)
+        {
+            Vector2 at = go.GetComponent<RectTransform>().anchoredPosition;
+            string place = at.x == Engine.Lookup("Image").transform.position.x ? $"plays, row {(250 - at.y) / 50 + 1}"
+                : at.x == Engine.Lookup("Image1").transform.position.x ? "bench" : "at " + at;
+            Image row = Engine.Lookup("Image" + go.name.Substring("AvailPlyrText".Length))?.Existing<Image>();
+            return row != null && row.color.Equals(Color.gray) ? place + ", greyed: unavailable" : place;
+        }
+
+        /// <summary>
+        /// Each text changed, panel shown or hidden, button enabled or disabled, and line-up name moved since last time;
+        /// a panel shown shows its texts again.
+        /// </summary>
         static string Changes()
         {
             var sb = new StringBuilder();
+            var opened = Engine.Objects.Where(go => shown.TryGetValue(go, out State s) && !s.Visible && Read(go).Visible).Select(go => go.name).ToHashSet();
             foreach (GameObject go in Engine.Objects)
             {
                 State now = Read(go);
-                State was = shown.TryGetValue(go, out State s) ? s : new State(true, "", true);
+                State was = shown.TryGetValue(go, out State s) ? s : new State(true, "", true, now.Place);
                 shown[go] = now;
+                bool reopened = parents.TryGetValue(go.name, out string parent) && opened.Contains(parent) && now.Text.Length > 0;
                 if (now.Visible != was.Visible) sb.AppendLine((now.Visible ? "[shown] " : "[hidden] ") + go.name);
                 if (now.Enabled != was.Enabled) sb.AppendLine((now.Enabled ? "[enabled] " : "[disabled] ") + go.name);
-                if (now.Text != was.Text) sb.AppendLine(go.name + ": " + now.Text.Replace("\n", "\n    "));
+                if (now.Text != was.Text || reopened) sb.AppendLine(go.name + ": " + now.Text.Replace("\n", "\n    "));
+                if (now.Place != was.Place) sb.AppendLine(go.name + ": " + now.Place);
             }
             return sb.ToString();
         }

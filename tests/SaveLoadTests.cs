@@ -38,7 +38,7 @@ public class SaveLoadTests : GameTest
         float[] changed = Regard(zephyr);
         Assert.NotEqual(before, changed);
         Assert.Equal("Zephyr Zaim", Scene.Main.GetComponent<PlyrXMLAIInterface>().ReturnMostPoints("Rabbits")[0]);
-        Scene.Run("SaveGame false");
+        Play("OpContinue1", "BtnCabinet true", "BtnDrawer true", "BtnNotebook 2", "BeginGame", "click btnConvoChoice1", "SaveGame false"); // Save is enabled at the hub
         Assert.Equal(0, Engine.Errors);
 
         Scene.Build(RepoAssets(), save);
