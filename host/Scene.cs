@@ -280,7 +280,7 @@ namespace Host
         /// <summary>Clicks a button as Unity's event system would deliver it: only if it is reachable; a scene-wired one calls its handler.</summary>
         static string Click(string name)
         {
-            GameObject go = Engine.Lookup(name);
+            GameObject go = wiring.ContainsKey(name) ? GameObject.Find(name) : Engine.Lookup(name); // the scene holds every wired button
             if (go == null) return $"no object {name}";
             Button button = go.Existing<Button>();
             bool wired = wiring.TryGetValue(name, out string handler);
@@ -300,7 +300,7 @@ namespace Host
         /// <summary>Why a pointer can't reach an object: inactive, a disabled button, a hidden panel holding it, or one covering it.</summary>
         static string Unreachable(string name)
         {
-            GameObject go = Engine.Lookup(name);
+            GameObject go = wiring.ContainsKey(name) ? GameObject.Find(name) : Engine.Lookup(name); // the scene holds every wired button
             if (go == null) return $"no object {name}";
             if (!go.activeSelf) return $"{name} is not active";
             if (go.Existing<Button>()?.interactable == false) return $"{name} is not interactable";
