@@ -147,6 +147,7 @@ namespace Host
         {
             Prepare(dataPath, savePath);
             foreach (var (name, x, y) in layout) GameObject.Find(name).GetComponent<RectTransform>().anchoredPosition = new Vector2(x, y);
+            foreach (string button in wiring.Keys) GameObject.Find(button); // the scene holds every wired button, looked up by the code or not
             foreach (string name in hiddenAtStart)
             {
                 CanvasGroup group = GameObject.Find(name).GetComponent<CanvasGroup>();
@@ -280,7 +281,7 @@ namespace Host
         /// <summary>Clicks a button as Unity's event system would deliver it: only if it is reachable; a scene-wired one calls its handler.</summary>
         static string Click(string name)
         {
-            GameObject go = wiring.ContainsKey(name) ? GameObject.Find(name) : Engine.Lookup(name); // the scene holds every wired button
+            GameObject go = Engine.Lookup(name);
             if (go == null) return $"no object {name}";
             Button button = go.Existing<Button>();
             bool wired = wiring.TryGetValue(name, out string handler);
@@ -300,7 +301,7 @@ namespace Host
         /// <summary>Why a pointer can't reach an object: inactive, a disabled button, a hidden panel holding it, or one covering it.</summary>
         static string Unreachable(string name)
         {
-            GameObject go = wiring.ContainsKey(name) ? GameObject.Find(name) : Engine.Lookup(name); // the scene holds every wired button
+            GameObject go = Engine.Lookup(name);
             if (go == null) return $"no object {name}";
             if (!go.activeSelf) return $"{name} is not active";
             if (go.Existing<Button>()?.interactable == false) return $"{name} is not interactable";
@@ -406,10 +407,10 @@ namespace Host
         static string Changes()
         {
             var sb = new StringBuilder();
-            var opened = Engine.Objects.Where(go => shown.TryGetValue(go, out State s) && !s.Visible && Read(go).Visible).Select(go => go.name).ToHashSet();
-            foreach (GameObject go in Engine.Objects)
+            var states = Engine.Objects.Select(go => (go, now: Read(go))).ToList();
+            var opened = states.Where(o => shown.TryGetValue(o.go, out State s) && !s.Visible && o.now.Visible).Select(o => o.go.name).ToHashSet();
+            foreach (var (go, now) in states)
             {
-                State now = Read(go);
                 State was = shown.TryGetValue(go, out State s) ? s : new State(true, "", true, now.Place);
                 shown[go] = now;
                 bool reopened = parents.TryGetValue(go.name, out string parent) && opened.Contains(parent) && now.Text.Length > 0;
