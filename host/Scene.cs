@@ -72,6 +72,10 @@ namespace Host
             ["btnPChoice1"] = "UIPlayers", ["btnPChoice2"] = "UIPlayers", ["btnPChoice3"] = "UIPlayers", ["btnPChoice4"] = "UIPlayers",
             ["btnPChoice5"] = "UIPlayers", ["btnPChoice6"] = "UIPlayers", ["btnPChoice7"] = "UIPlayers", ["btnDonePlyr"] = "UIPlayers",
             ["btnAskTrade"] = "UITrades", ["btnYesCntr"] = "UITrades", ["btnDone"] = "UITrades", ["btnDone2"] = "UITrades",
+            ["btnMore"] = "UITrades", ["btnDrinkContinue"] = "UIDrink",
+            ["btnPractice"] = "pnlSidebar", ["btnTalkToPlayers"] = "pnlSidebar", ["btnTalkToMgrs"] = "pnlSidebar",
+            ["btnTalkToPress"] = "pnlSidebar", ["btnViewSched"] = "pnlSidebar", ["btnPlayGame"] = "pnlSidebar",
+            ["btnViewNotebook"] = "pnlSidebar", ["btnSave"] = "pnlSidebar", ["btnQuit"] = "pnlSidebar",
             ["btnPressWeekOne"] = "UIPress", ["btnPressWeekTwo"] = "UIPress", ["btnPressWeekThree"] = "UIPress",
             ["btnPressWeekFour"] = "UIPress", ["btnPressQuit"] = "UIPress",
             ["btnWeekOne"] = "UISchedule", ["btnWeekTwo"] = "UISchedule", ["btnWeekThree"] = "UISchedule", ["btnWeekFour"] = "UISchedule",
@@ -93,8 +97,8 @@ namespace Host
 
         /// <summary>
         /// The scene's wiring of the buttons the code finds by name to the handlers no code calls, as the handler is typed.
-        /// Left out where the code does not tell the handler (btnMore, btnOptions, btnDrinkContinue, btnClFinish,
-        /// btnClRestart, btnStatFinish, btnStatRestart).
+        /// Left out where the code does not tell the handler (btnOptions, btnClFinish, btnClRestart, btnStatFinish,
+        /// btnStatRestart).
         /// </summary>
         static readonly Dictionary<string, string> wiring = new Dictionary<string, string>
         {
@@ -107,6 +111,7 @@ namespace Host
             ["btnChoice3"] = "LoadManager 3", ["btnChoice4"] = "LoadManager 4", ["btnChoice5"] = "LoadManager 5",
             ["btnChoice6"] = "LoadManager 6", ["btnChoice7"] = "LoadManager 7", ["btnDoneMngr"] = "DoneManagers",
             ["btnAskTrade"] = "TryTrade", ["btnYesCntr"] = "YesToCounter", ["btnDone"] = "TradeScript.DoneTrading", ["btnDone2"] = "TradeScript.DoneTrading",
+            ["btnMore"] = "ManagerLoader.TradeTalks", ["btnDrinkContinue"] = "ReturnToMngrTalk",
             ["btnTalkToPress"] = "ShowPress", ["btnPressWeekOne"] = "Press 1", ["btnPressWeekTwo"] = "Press 2", ["btnPressWeekThree"] = "Press 3",
             ["btnPressWeekFour"] = "Press 4", ["btnPressQuit"] = "DonePress",
             ["btnViewSched"] = "ViewSchedule", ["btnWeekOne"] = "Schedule 1", ["btnWeekTwo"] = "Schedule 2", ["btnWeekThree"] = "Schedule 3",

@@ -49,7 +49,7 @@ public class HubTests : GameTest
     /// <summary>
     /// Ask stays off until a name of each side is in the offer; the manager answers that offer, and a trade
     /// agreed (the offer, or a counter-offer taken) moves exactly the names in the offer, one each way.
-    /// The answer is the managers' dice, so the offer is made again after a refusal.
+    /// The answer is the managers' dice, so the offer is made again after a refusal, with More.
     /// </summary>
     [Fact]
     public void AnOfferMadeAndAgreedTradesExactlyThosePlayers()
@@ -83,7 +83,7 @@ public class HubTests : GameTest
             }
             Assert.Equal(dots, Team("Dots").Select(p => p.plyrName));
             Assert.True(tries < 30, "no offer was agreed in 30 tries");
-            Scene.Main.GetComponent<TradeScript>().StartTrade(peoria, 1);
+            Assert.Contains("txtSpeech: Please choose the players to trade.", Play("click btnMore"));
         }
         Assert.Equal(0, Engine.Errors);
     }

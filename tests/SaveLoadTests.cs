@@ -54,14 +54,16 @@ public class SaveLoadTests : GameTest
 
     /// <summary>
     /// The managers' flags changed in play (drinks, a tried trade, no hints) are saved and loaded back,
-    /// so Anthony, who drank with you in week 1, opens his drinks follow-up in week 2 after a load.
+    /// so Anthony, who drank with you in week 1 (its Continue goes back to the managers), opens his drinks follow-up in week 2 after a load.
     /// </summary>
     [Fact]
     public void ManagersFlagsAreSavedAndPickTheirTalksAfterALoad()
     {
         Play("BtnLoadClicked 0", "OpContinue1", "BtnCabinet true", "BtnDrawer true", "BtnNotebook 2", "BeginGame", "click btnConvoChoice1");
+        Assert.Contains("[shown] UIDrink", Play("click btnTalkToMgrs", "click btnChoice6", "click btnConvoChoice1"));
+        Assert.Contains("[shown] UIManagers", Play("click btnDrinkContinue"));
+        Assert.Contains("[shown] UICoach", Play("click btnDoneMngr"));
         MngrXMLAIInterface managers = Scene.Main.GetComponent<MngrXMLAIInterface>();
-        managers.ChangeDrinks("Anthony", true);
         managers.ChangeTriedTrade("Peoria", true);
         managers.ChangeNoHints("Ursula", true);
         Play("GameClick", "ChangeStartClicked", "click btnOfficeNo", "ButtonSplashClicked", "CoachSplash", "click btnOfficeNo", "click btnConvoChoice2", "SaveGame false");

@@ -7,12 +7,13 @@ public class SceneTests : GameTest
 {
     static readonly string[] toHub = { "click btnNewGame", "OpContinue1", "BtnCabinet true", "BtnDrawer true", "BtnNotebook 2", "BeginGame", "click btnConvoChoice1" };
 
-    /// <summary>A scene-wired button, clicked or typed by its handler, is refused by its rule: Load with no save, a manager greyed this week.</summary>
+    /// <summary>A scene-wired button, clicked or typed by its handler, is refused by its rule: Load with no save, the hub's buttons at the menu, a manager greyed this week.</summary>
     [Fact]
     public void AButtonsRuleRefusesItsClickAndItsHandler()
     {
         Assert.Equal("btnLoadGame is not interactable\n", Play("click btnLoadGame"));
         Assert.Equal("btnLoadGame is not interactable\n", Play("BtnLoadClicked 1"));
+        Assert.Equal("btnPlayGame is hidden (the CanvasGroup of pnlSidebar is off)\n", Play("click btnPlayGame"));
         Play(toHub);
         Play("click btnTalkToMgrs");
         Assert.Equal("btnChoice1 is not interactable\n", Play("LoadManager 1"));
