@@ -169,6 +169,7 @@ public class Dialogue {
         }
 
         //get the xml file to work with
+        NewDialog.Clear();
         if(convType == string.Empty)
             getXml(convName.ToString(), currTag);
         else
@@ -188,6 +189,7 @@ public class Dialogue {
         //init the real world equivalents of the vars
         ConvID = ConversationID;
         charName = NPC;
+        myNPC = NPC;
         myAIBranch = AIBranch;
         currentBranch = SubBranch;
         oldBranch = currentBranch;
@@ -216,7 +218,6 @@ public class Dialogue {
             charName = string.Empty;
             playerTextBubble = false;
             textYes = false;
-            NewDialog.Clear();
         }
 
         //which option will it go to after the menu call
@@ -821,9 +822,10 @@ public class Dialogue {
                 //run the check
                 int myChoice = 0;
 
-                // An empty menuText or "checFKAPAlt" runs the alternate check. That result is
-                // compared with the one stored by the last plain check: equal gives 0, own larger
-                // gives 1, alt larger gives 2. For example, own 2 and alt 1 picks link index 1.
+                // A "checFKAPAlt" menuText runs the alternate check, and an empty one keeps link 0.
+                // The alternate result is compared with the one stored by the last plain check:
+                // equal gives 0, own larger gives 1, alt larger gives 2. For example, own 2 and alt 1
+                // picks link index 1.
                 // Only a non-"T" check updates myOwnChoice.
                 if(curDialog.menuText != string.Empty && curDialog.menuText != "checFKAPAlt")
                 {
@@ -837,7 +839,7 @@ public class Dialogue {
                         myOwnChoice = myChoice;
                     }
                 }
-                else
+                else if(curDialog.menuText == "checFKAPAlt")
                 {
                     myChoice = mngr.GetComponent<ManagerLoader>().CheckPersonality(curDialog.menuText, false, true);
                     myAltChoice = myChoice;
