@@ -109,6 +109,7 @@ public class DialogueC {
 		// conversation is loaded.
 		coachUno = File.ReadAllText (filePath + "/CoachConvos.xml");
 
+		NewDialog.Clear ();
 		if (convType == string.Empty) {
 			getXml (convName.ToString (), currTag);
 		} else {
@@ -138,6 +139,7 @@ public class DialogueC {
 		addText = addToText;
 		ConvID = ConversationID;
 		charName = NPC;
+		myNPC = NPC;
 		myAIBranch = AIBranch;
 		currentBranch = SubBranch;
 		oldBranch = currentBranch;
@@ -146,7 +148,7 @@ public class DialogueC {
 		DialogInfo curDialog = NewDialog.Find(d => d.thisBranch == currentBranch);
 		DialogInfo nextDialog = curDialog;
 
-		// CLEAR OUT DIALOG ARRAY AND BUBBLES IF CONTINUE WAS SELECTED
+		// CLEAR OUT BUBBLES IF CONTINUE WAS SELECTED
 		if (curDialog.title == "99") { // Continue
 			NPCText = string.Empty;
 			NPCMood = string.Empty;
@@ -162,7 +164,6 @@ public class DialogueC {
 			charName = string.Empty;
 			playerTextBubble = false;
 			textYes = false;
-			NewDialog.Clear();
 		}
 
 		string[] randomWords = { string.Empty, string.Empty, string.Empty};
@@ -701,7 +702,7 @@ public class DialogueC {
 					potentialReturn[2] = 0;
 				}
 				int myChoice = 0;
-		        // Any menuText other than "checFKAPAlt" is treated as a check. Its result is
+		        // Any non-empty menuText other than "checFKAPAlt" is treated as a check. Its result is
 		        // stored in myOwnChoice when the flag is not 'T'. The Alt check then compares
 		        // against that stored result. For example, myOwn 2 and myAlt 1 give choice 1,
 		        // equal results give 0, and myOwn 1 with myAlt 2 gives 2. This relies on an
@@ -713,7 +714,7 @@ public class DialogueC {
 		                myChoice = mngr.GetComponent<CoachLoader> ().CheckPersonality(curDialog.menuText, false, true);
 		                myOwnChoice = myChoice;
 		            }
-		        } else {
+		        } else if (curDialog.menuText == "checFKAPAlt") {
 		            myChoice = mngr.GetComponent<CoachLoader> ().CheckPersonality(curDialog.menuText, false, true);
 		            myAltChoice = myChoice;
 		            Debug.Log("myOwn: " + myOwnChoice + "; myAlt: " + myAltChoice);
@@ -759,8 +760,7 @@ public class DialogueC {
 			pResponseBranch1 = 0;
 			playerText3 = string.Empty;
 			pResponseBranch1 = 0;
-			// Any non-exit node is shown by re-entering bakeDialogue. myNPC is never assigned in
-			// this class, so charName becomes whatever myNPC holds.
+			// Any non-exit node is shown by re-entering bakeDialogue.
 			bakeDialogue(ConvID, myNPC, myAIBranch, nbran);
 		}
 
