@@ -95,6 +95,7 @@ public class DialogueP
         mngr = GameObject.Find("Main");
         TradePlayer = File.ReadAllText(filePath + "/TradePlayer.xml");
         Group = File.ReadAllText(filePath + "/GroupPlayersConvos.xml");
+        NewDialog.Clear();
         // With no conversation type, the NPC tag itself selects the table.
         if(convType == string.Empty)
             getXml(convName.ToString(),currTag);
@@ -112,6 +113,7 @@ public class DialogueP
     public void bakeDialogue(string ConversationID, string NPC, string AIBranch, int SubBranch, string typeTalk = ""){
         ConvID = ConversationID;
         charName = NPC;
+        myNPC = NPC;
         myAIBranch = AIBranch;
         currentBranch = SubBranch;
         oldBranch = currentBranch;
@@ -123,8 +125,7 @@ public class DialogueP
 		DialogInfo curDialog = NewDialog.Find(d => d.thisBranch == currentBranch);
         DialogInfo oldDialog = curDialog;
 
-        // Title "99" wipes the display state and the loaded entries but does not return, so the
-        // lookups that follow find nothing.
+        // Title "99" wipes the display state.
         if(curDialog.title == "99"){
             NPCText = string.Empty;
             NPCMood = string.Empty;
@@ -140,7 +141,6 @@ public class DialogueP
             charName = string.Empty;
             playerTextBubble = false;
             textYes = false;
-            NewDialog.Clear();
         }
         string[] returnPossibilities = {string.Empty, string.Empty, string.Empty};
         int[] potentialReturn = new int[3];
@@ -523,8 +523,8 @@ public class DialogueP
                     potentialReturn[2] = 0;
                 }
                 int myChoice = 0;
-                // "checFKAPAlt" and an empty menuText take the comparison path instead of a single
-                // check.
+                // "checFKAPAlt" takes the comparison path instead of a single check, and an empty
+                // menuText keeps slot 0.
                 if (curDialog.menuText != string.Empty && curDialog.menuText != "checFKAPAlt") {
                     if (curDialog.menuText.Substring(4, 1) == "T") {
                         myChoice = mngr.GetComponent<PlayerLoader>().CheckPersonality(curDialog.menuText, true,true);
@@ -535,7 +535,7 @@ public class DialogueP
                         myOwnChoice = myChoice;
                     }
                 }
-                else {
+                else if (curDialog.menuText == "checFKAPAlt") {
                     // The saved choice is compared with this alternate check: equal gives slot 0,
                     // a higher saved value gives slot 1, and a lower one gives slot 2. For
                     // example, saved 2 and alternate 1 give slot 1.
