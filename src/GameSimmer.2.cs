@@ -594,7 +594,6 @@ public partial class GameSimmer : MonoBehaviour
                         plyrRBall = rabbitsPlayers[1];
                         plyrR2Ball = rabbitsPlayers[2];
                         teamWithBall = "Rabbits";
-                        ballAt = 30 + (30 - ballAt);
                     } else
                     {
                         Debug.Log("Multiple penalties! Still Dots' ball at the " + ballAt);
@@ -1043,7 +1042,6 @@ public partial class GameSimmer : MonoBehaviour
                         plyrRBall = dotsPlayers[1];
                         plyrR2Ball = dotsPlayers[2];
                         teamWithBall = "Dots";
-                        ballAt = 30 + (30 - ballAt);
                         Debug.Log("Ball goes over to Dots at the " + ballAt);
                     }
                     else
@@ -1514,7 +1512,6 @@ public partial class GameSimmer : MonoBehaviour
                         plyrRBall2 = rabbitsPlayers[4];
                         plyrR2Ball2 = rabbitsPlayers[5];
                         teamWithBall2 = "Rabbits";
-                        ballAt2 = 30 + (30 - ballAt2);
                     }
                     else
                     {
@@ -1963,7 +1960,6 @@ public partial class GameSimmer : MonoBehaviour
                         plyrRBall2 = dotsPlayers[4];
                         plyrR2Ball2 = dotsPlayers[5];
                         teamWithBall2 = "Dots";
-                        ballAt2 = 30 + (30 - ballAt2);
                         Debug.Log("Ball goes over to Dots at the " + ballAt2);
                     }
                     else
