@@ -190,12 +190,9 @@ namespace RealMemory_Lib_SA
             mySTM.StoryRetTypes(storyText, ref storyTypes, interference);
         }
 
-        /// <summary>
-        /// There is no interference parameter here. The call always forwards false for it.
-        /// </summary>
         public void StoryRetEmotions(string storyText, ref string[] storyEmo)
         {
-            mySTM.StoryRetTypes(storyText, ref storyEmo, false);
+            mySTM.StoryRetEmotions(storyText, ref storyEmo);
         }
 
         public float StoryRetStrength(string storyText)
@@ -476,32 +473,32 @@ namespace RealMemory_Lib_SA
 
         public void ChangeMyDiscipline(float myNewDiscipline)
         {
-            mySTM.ChangeMyOrder(myNewDiscipline);
+            mySTM.ChangeMyDiscipline(myNewDiscipline);
         }
 
         public void ChangeMyDepression(float myNewDepression)
         {
-            mySTM.ChangeMyOrder(myNewDepression);
+            mySTM.ChangeMyDepression(myNewDepression);
         }
 
         public void ChangeMyTrust(float myNewTrust)
         {
-            mySTM.ChangeMyOrder(myNewTrust);
+            mySTM.ChangeMyTrust(myNewTrust);
         }
 
         public void ChangeMyPosEmo(float myNewPosEmo)
         {
-            mySTM.ChangeMyOrder(myNewPosEmo);
+            mySTM.ChangeMyPosEmo(myNewPosEmo);
         }
 
         public void ChangeMyCompetence(float myNewCompetence)
         {
-            mySTM.ChangeMyOrder(myNewCompetence);
+            mySTM.ChangeMyCompetence(myNewCompetence);
         }
 
         public void ChangeMyAnxiety(float myNewAnxiety)
         {
-            mySTM.ChangeMyOrder(myNewAnxiety);
+            mySTM.ChangeMyAnxiety(myNewAnxiety);
         }
     } // class ends
 }

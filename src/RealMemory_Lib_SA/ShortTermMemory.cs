@@ -608,8 +608,7 @@ namespace RealMemory_Lib_SA
         }
         public void StoryRetEmotions(string storyText, ref string[] storyEmo)
         {
-            // This forwards to StoryRetTypes, so it fills storyEmo with story types, not emotions.
-            myLTM.StoryRetTypes(storyText, ref storyEmo);
+            myLTM.StoryRetEmotions(storyText, ref storyEmo);
         }
         public float StoryRetStrength(string storyText)
         {
