@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security;
 using System.Security.Cryptography;
 using System.Text;
 using System.Xml;
@@ -200,7 +201,7 @@ namespace RealMemory_Lib_SA
                     {
                         string myRelCon = child1.ChildNodes.Item(0).InnerText;
                         int myRelConDir = Convert.ToInt32(child1.ChildNodes.Item(1).InnerText);
-                        int myRelConStrength = Convert.ToInt32(child1.ChildNodes.Item(2).InnerText);
+                        float myRelConStrength = Convert.ToSingle(child1.ChildNodes.Item(2).InnerText);
                         myLTM[myLTM.Count - 1].relConcepts.Add(new RelatedConcepts { relatedConcept = myRelCon, relConDirection = myRelConDir, relConStrength = myRelConStrength });
                         foreach (XmlNode cChild1 in child1.ChildNodes)
                         {
@@ -326,19 +327,19 @@ namespace RealMemory_Lib_SA
 
             for (int i = 0; i < myLTM.Count; i++)
             {
-                newLongTerm += "<memory memName = '" + myLTM[i].conceptName + "'>" + "\n";
+                newLongTerm += "<memory memName = '" + SecurityElement.Escape(myLTM[i].conceptName) + "'>" + "\n";
                 newLongTerm += "<memStrength>" + myLTM[i].conceptStrength + "</memStrength>" + "\n";
-                newLongTerm += "<memEmoTie>" + myLTM[i].emoTie + "</memEmoTie>" + "\n";
+                newLongTerm += "<memEmoTie>" + SecurityElement.Escape(myLTM[i].emoTie) + "</memEmoTie>" + "\n";
                 for (int c = 0; c < myLTM[i].relConcepts.Count; c++)
                 {
-                    newLongTerm += "<relMemory>" + "\n" + "<relConcept>" + myLTM[i].relConcepts[c].relatedConcept + "</relConcept>" + "\n";
+                    newLongTerm += "<relMemory>" + "\n" + "<relConcept>" + SecurityElement.Escape(myLTM[i].relConcepts[c].relatedConcept) + "</relConcept>" + "\n";
                     newLongTerm += "<relConDir>" + myLTM[i].relConcepts[c].relConDirection + "</relConDir>" + "\n";
                     newLongTerm += "<relConStr>" + myLTM[i].relConcepts[c].relConStrength + "</relConStr>" + "\n";
                     if (myLTM[i].relConcepts[c].relConProperties.Count > 0)
                     {
                         foreach (Properties prop in myLTM[i].relConcepts[c].relConProperties)
                         {
-                            newLongTerm += "<propMemory>" + "\n" + "<relConProperty>" + prop.propName + "</relConProperty>" + "\n";
+                            newLongTerm += "<propMemory>" + "\n" + "<relConProperty>" + SecurityElement.Escape(prop.propName) + "</relConProperty>" + "\n";
                             newLongTerm += "<relPropStrength>" + prop.propStrength + "</relPropStrength>" + "\n" + "</propMemory>" + "\n";
                         }
                     }
@@ -350,7 +351,7 @@ namespace RealMemory_Lib_SA
                 //Add new context here
                 foreach (ContextItems ci in myLTM[i].context)
                 {
-                    newLongTerm += "<context>" + "\n" + "<contextMem>" + ci.contextName + "</contextMem>" + "\n";
+                    newLongTerm += "<context>" + "\n" + "<contextMem>" + SecurityElement.Escape(ci.contextName) + "</contextMem>" + "\n";
                     newLongTerm += "<contextStr>" + ci.contextStrength + "</contextStr>" + "\n" + "</context>" + "\n";
                 }
                 newLongTerm += "</memory>" + "\n";
@@ -686,6 +687,8 @@ namespace RealMemory_Lib_SA
                     relConStrength = memConcepts[i].memConStrength
                 });
 
+                NCheckConceptMatch(memConcepts[i].memConcept, string.Empty);
+
                 if (memConcepts[i].memDirection == 0)
                 {
                     //Add reverse direction, assuming urs are 0
@@ -697,8 +700,6 @@ namespace RealMemory_Lib_SA
                         relConStrength = 50f
                     });
                 }
-
-                NCheckConceptMatch(memConcepts[i].memConcept, string.Empty);
             }
         }
 
@@ -737,6 +738,7 @@ namespace RealMemory_Lib_SA
             if (maxIndex != -1)
             {
                 var maxIndex1 = myLTM[maxIndex].relConcepts.FindIndex(delegate (RelatedConcepts nLTM) { return nLTM.relConDirection.Equals(-1); });
+                NCheckConceptMatch(urText, string.Empty);
                 var maxIndex2 = myLTM.FindIndex(delegate (LTMConcept nLTM) { return nLTM.conceptName.Equals(urText, StringComparison.OrdinalIgnoreCase); });
                 //Remove old ur if it exists
                 if (maxIndex1 != -1)
@@ -762,7 +764,6 @@ namespace RealMemory_Lib_SA
                     relConDirection = 0,
                     relConStrength = 50f
                 });
-                NCheckConceptMatch(urText, string.Empty);
             }
         }
 
@@ -1097,9 +1098,16 @@ namespace RealMemory_Lib_SA
             string[] propsAboutInfo = new string[] { };
             float[] propsAboutStrength = new float[] { };
             MemRetInAnyCat(memProp, ref propsAboutInfo, ref propsAboutStrength, false, false);
-            myLTM[maxIndex].relConcepts[maxIndex1].relConProperties[maxIndex2].propName = "no " + propsAboutInfo[0];
-            myLTM[maxIndex].relConcepts[maxIndex1].relConProperties[maxIndex2].propStrength = 10;
-            myLTM[maxIndex].relConcepts[maxIndex1].relConProperties[maxIndex2].propUr = propsAboutInfo[0];
+            if (propsAboutInfo.Length > 0)
+            {
+                myLTM[maxIndex].relConcepts[maxIndex1].relConProperties[maxIndex2].propName = "no " + propsAboutInfo[0];
+                myLTM[maxIndex].relConcepts[maxIndex1].relConProperties[maxIndex2].propStrength = 10;
+                myLTM[maxIndex].relConcepts[maxIndex1].relConProperties[maxIndex2].propUr = propsAboutInfo[0];
+            }
+            else
+            {
+                myLTM[maxIndex].relConcepts[maxIndex1].relConProperties.RemoveAt(maxIndex2);
+            }
         }
 
         public void DeleteMemUr(string memText, string memConceptName)
@@ -3398,7 +3406,7 @@ namespace RealMemory_Lib_SA
 
         private void CompareItems(ref List<LTMStories> toCompare)
         {
-            toCompare = toCompare.GroupBy(tc => tc.storyConcept).Select(x => x.First()).ToList();
+            toCompare = toCompare.GroupBy(tc => tc.storyText).Select(x => x.First()).ToList();
         }
 
         private void LoadXMLMemIntoMemory(string char1, ref List<LTMConcept> myLTM1)
@@ -3433,7 +3441,7 @@ namespace RealMemory_Lib_SA
                     {
                         string myRelCon = child1.ChildNodes.Item(0).InnerText;
                         int myRelConDir = Convert.ToInt32(child1.ChildNodes.Item(1).InnerText);
-                        int myRelConStrength = Convert.ToInt32(child1.ChildNodes.Item(2).InnerText);
+                        float myRelConStrength = Convert.ToSingle(child1.ChildNodes.Item(2).InnerText);
                         myLTM1[myLTM1.Count - 1].relConcepts.Add(new RelatedConcepts { relatedConcept = myRelCon, relConDirection = myRelConDir, relConStrength = myRelConStrength });
                         foreach (XmlNode cChild1 in child1.ChildNodes)
                         {
@@ -3539,19 +3547,19 @@ namespace RealMemory_Lib_SA
 
             foreach (LTMConcept lTM in myLTM1)
             {
-                newLongTerm += "<memory memName = '" + lTM.conceptName + "'>" + "\n";
+                newLongTerm += "<memory memName = '" + SecurityElement.Escape(lTM.conceptName) + "'>" + "\n";
                 newLongTerm += "<memStrength>" + lTM.conceptStrength + "</memStrength>" + "\n";
-                newLongTerm += "<memEmoTie>" + lTM.emoTie + "</memEmoTie>" + "\n";
+                newLongTerm += "<memEmoTie>" + SecurityElement.Escape(lTM.emoTie) + "</memEmoTie>" + "\n";
                 for (int c = 0; c < lTM.relConcepts.Count; c++)
                 {
-                    newLongTerm += "<relMemory>" + "\n" + "<relConcept>" + lTM.relConcepts[c].relatedConcept + "</relConcept>" + "\n";
+                    newLongTerm += "<relMemory>" + "\n" + "<relConcept>" + SecurityElement.Escape(lTM.relConcepts[c].relatedConcept) + "</relConcept>" + "\n";
                     newLongTerm += "<relConDir>" + lTM.relConcepts[c].relConDirection + "</relConDir>" + "\n";
                     newLongTerm += "<relConStr>" + lTM.relConcepts[c].relConStrength + "</relConStr>" + "\n";
                     if (lTM.relConcepts[c].relConProperties.Count > 0)
                     {
                         foreach (Properties prop in lTM.relConcepts[c].relConProperties)
                         {
-                            newLongTerm += "<propMemory>" + "\n" + "<relConProperty>" + prop.propName + "</relConProperty>" + "\n";
+                            newLongTerm += "<propMemory>" + "\n" + "<relConProperty>" + SecurityElement.Escape(prop.propName) + "</relConProperty>" + "\n";
                             newLongTerm += "<relPropStrength>" + prop.propStrength + "</relPropStrength>" + "\n" + "</propMemory>" + "\n";
                         }
                     }
@@ -3563,7 +3571,7 @@ namespace RealMemory_Lib_SA
                 //Add new context here
                 foreach (ContextItems context in lTM.context)
                 {
-                    newLongTerm += "<context>" + "\n" + "<contextMem>" + context.contextName + "</contextMem>" + "\n";
+                    newLongTerm += "<context>" + "\n" + "<contextMem>" + SecurityElement.Escape(context.contextName) + "</contextMem>" + "\n";
                     newLongTerm += "<contextStr>" + context.contextStrength + "</contextStr>" + "\n" + "</context>" + "\n";
                 }
                 newLongTerm += "</memory>" + "\n";
