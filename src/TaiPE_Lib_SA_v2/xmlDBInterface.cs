@@ -287,6 +287,7 @@ namespace TaiPE_Lib_SA_v2
 			for (int i = 1; i < 31; i++)
 			{
 				XElement personalityValues = new XElement("idValues");
+				personalityValues.Add(new XElement("idChar", myCharID));
 				personalityValues.Add(new XElement("idFacet", i));
 				personalityValues.Add(new XElement("value", myFacets[i]));
 				doc.Element("tblValues").Add(personalityValues);
@@ -429,6 +430,7 @@ namespace TaiPE_Lib_SA_v2
 						  for (int i = 1; i < 31; i++)
 						  {
 								  XElement personalityValues = new XElement("idValues");
+								  personalityValues.Add(new XElement("idChar", thisCharId2));
 								  personalityValues.Add(new XElement("idFacet", i));
 								  personalityValues.Add(new XElement("value", myFacets[i]));
 								  doc.Element("tblValues").Add(personalityValues);
@@ -461,7 +463,7 @@ namespace TaiPE_Lib_SA_v2
 				File.Copy(filePath + "/xmltblCharacter.xml", copyPath + "/xmltblCharacter.xml", true);
 				File.Copy(filePath + "/xmltblPlayers.xml", copyPath + "/xmltblPlayers.xml", true);
 				
-				File.Copy(filePath + "/xmltblPlayerValues47.xml", copyPath + "/xmltblPlayerValues47.xml", true);
+				File.Copy(filePath + "/xmltblPlayerValues" + myPlayerId + ".xml", copyPath + "/xmltblPlayerValues" + myPlayerId + ".xml", true);
 
 				File.Copy(filePath + "/xmltblPresetNames.xml", copyPath + "/xmltblPresetNames.xml", true);
 				File.Copy(filePath + "/xmltblPresetValues.xml", copyPath + "/xmltblPresetValues.xml", true);
@@ -857,7 +859,7 @@ namespace TaiPE_Lib_SA_v2
 		{
 
 
-				if (charID != -0)
+				if (charID > 0)
 				{//found
 						if (!usePreset)
 						{
@@ -1049,7 +1051,7 @@ namespace TaiPE_Lib_SA_v2
 		{
 				int returnValue = -1;
 
-				if (charID != -0)
+				if (charID > 0)
 				{
 						returnValue = SortItOutSingle(charID, attributeName);
 						return returnValue;
