@@ -388,9 +388,9 @@ public class TeamXMLCreator : MonoBehaviour {
 
 		Dashes.teamGames.Add (gameList26);
 
-		gameList27.homeTeam = "Dots";
+		gameList27.homeTeam = "Squares";
 		gameList27.awayTeam = "Dashes";
-		gameList27.stadium = Dots.homeStadium;
+		gameList27.stadium = Squares.homeStadium;
 		gameList27.scoreHomeTeam = 0;
 		gameList27.scoreAwayTeam = 0;
 
