@@ -2355,7 +2355,7 @@ public class AICharInfo {
 		
 		for(int i = 0; i < numPlayers; i++)
 		{
-			for(int j = 1; j < 30; j++)
+			for(int j = 1; j < 31; j++)
 			{
 				if(myPlayerValues[j, i] != (float) 0)
 				{
@@ -2377,7 +2377,7 @@ public class AICharInfo {
 		for(int i = 0; i < numPlayers; i++)
 		{
 			pName = playerNames[i];
-			for(int j = 1; j < 30; j++)
+			for(int j = 1; j < 31; j++)
 			{
 				if(myPlayerValues[j, i] != (float) 0)
 				{
