@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using System.Text.RegularExpressions;
 using Host;
 using UnityEngine;
@@ -44,6 +47,43 @@ public class HubTests : GameTest
         Assert.Contains("Snippets for Week 2", press);
         Assert.DoesNotContain("[Dots", press);
         Assert.Equal(0, Engine.Errors);
+    }
+
+    /// <summary>A side that loses the ball, by a failed move or a missed kick, hands it over at the mirrored spot: from 20 out, the other side starts 40 out.</summary>
+    [Fact]
+    public void ATurnoverHandsTheBallOverAtTheMirroredSpot()
+    {
+        Play("GameClick");
+        var log = new StringWriter();
+        TextWriter console = Console.Error;
+        Console.SetError(log);
+        try { Scene.Run("ChangeStartClicked"); }
+        finally { Console.SetError(console); }
+
+        int carrierAt = -1, turnovers = 0;
+        foreach (string line in log.ToString().Split('\n'))
+        {
+            Match has = Regex.Match(line, @"has the ball2? at the (\d+)"), over = Regex.Match(line, @"Ball goes over to \w+ at the (\d+)");
+            if (has.Success)
+                carrierAt = int.Parse(has.Groups[1].Value);
+            else if (over.Success)
+            {
+                turnovers++;
+                Assert.Equal(60 - carrierAt, int.Parse(over.Groups[1].Value));
+            }
+        }
+        Assert.True(turnovers > 0);
+    }
+
+    /// <summary>Every week's fixture stands the same in the home team's schedule and in the away team's.</summary>
+    [Fact]
+    public void EveryFixtureStandsInBothTeamsSchedules()
+    {
+        string table = File.ReadAllText(Path.Combine(RepoAssets(), "Manager", "Initial", "Tables", "xmltblTeams.xml"));
+        var games = XElement.Parse(Scene.Main.GetComponent<StartGameSim>().decryptData(table)).Descendants("teamGames")
+            .Select(g => (string)g.Attribute("gameID") + " " + (string)g.Element("homeTeam") + "-" + (string)g.Element("awayTeam")).ToList();
+        Assert.Equal(64, games.Count);
+        Assert.All(games, g => Assert.Equal(2, games.Count(other => other == g)));
     }
 
     /// <summary>
