@@ -973,7 +973,7 @@ public class CreateAICoaches : MonoBehaviour
             if (element.Attribute("Name").Value == "Coach Christine Uno")
             {
                 thisStadium.stadiumAI.CreateCharacter(element.Attribute("Name").Value, thisDefVal3, false, string.Empty);
-                thisStadium.managerMem.Init(element.Attribute("Name").Value, element.Attribute("Name").Value, true, 60, 68, 50, 70, 70, 68, 50, filePathIRM, filePathIRM);
+                thisStadium.stadiumMem.Init(element.Attribute("Name").Value, element.Attribute("Name").Value, true, 60, 68, 50, 70, 70, 68, 50, filePathIRM, filePathIRM);
             }
 
 

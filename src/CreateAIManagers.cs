@@ -723,31 +723,31 @@ public class CreateAIManagers : MonoBehaviour {
 			foreach (XElement Manager in Managers) {
 				if (Manager.Attribute ("Name").Value == "Alastair") {
 					thisStadium.stadiumAI.CreateCharacter (Manager.Attribute ("Name").Value, MyAmbition, false, "");
-					thisStadium.managerMem.Init (Manager.Attribute ("Name").Value, Manager.Attribute ("Name").Value, true, 40.0f, 40.0f, 50.0f, 20.0f, 40.0f, 60.0f, 55.0f, filePathIRM, filePathIRM);
+					thisStadium.stadiumMem.Init (Manager.Attribute ("Name").Value, Manager.Attribute ("Name").Value, true, 40.0f, 40.0f, 50.0f, 20.0f, 40.0f, 60.0f, 55.0f, filePathIRM, filePathIRM);
 				}
 				else if (Manager.Attribute ("Name").Value == "Chester Cats") {
 					thisStadium.stadiumAI.CreateCharacter (Manager.Attribute ("Name").Value, MyConfidence, false, "");
-					thisStadium.managerMem.Init (Manager.Attribute ("Name").Value, Manager.Attribute ("Name").Value, true, 60.0f, 70.0f, 50.0f, 40.0f, 40.0f, 40.0f, 60.0f, filePathIRM, filePathIRM);
+					thisStadium.stadiumMem.Init (Manager.Attribute ("Name").Value, Manager.Attribute ("Name").Value, true, 60.0f, 70.0f, 50.0f, 40.0f, 40.0f, 40.0f, 60.0f, filePathIRM, filePathIRM);
 				}
 				else if (Manager.Attribute ("Name").Value == "Peoria") {
 					thisStadium.stadiumAI.CreateCharacter (Manager.Attribute ("Name").Value, MyDetermination, false, "");
-					thisStadium.managerMem.Init (Manager.Attribute ("Name").Value, Manager.Attribute ("Name").Value, true, 60.0f, 68.0f, 50.0f, 70.0f, 70.0f, 68.0f, 50.0f, filePathIRM, filePathIRM);
+					thisStadium.stadiumMem.Init (Manager.Attribute ("Name").Value, Manager.Attribute ("Name").Value, true, 60.0f, 68.0f, 50.0f, 70.0f, 70.0f, 68.0f, 50.0f, filePathIRM, filePathIRM);
 				}
 				else if (Manager.Attribute ("Name").Value == "Ursula") {
 					thisStadium.stadiumAI.CreateCharacter (Manager.Attribute ("Name").Value, MyDisruptiveness, false, "");
-					thisStadium.managerMem.Init (Manager.Attribute ("Name").Value, Manager.Attribute ("Name").Value, true, 50.0f, 50.0f, 40.0f, 50.0f, 60.0f, 50.0f, 50.0f, filePathIRM, filePathIRM);
+					thisStadium.stadiumMem.Init (Manager.Attribute ("Name").Value, Manager.Attribute ("Name").Value, true, 50.0f, 50.0f, 40.0f, 50.0f, 60.0f, 50.0f, 50.0f, filePathIRM, filePathIRM);
 				}
 				else if (Manager.Attribute ("Name").Value == "Anthony") {
 					thisStadium.stadiumAI.CreateCharacter (Manager.Attribute ("Name").Value, MyLeader, false, "");
-					thisStadium.managerMem.Init (Manager.Attribute ("Name").Value, Manager.Attribute ("Name").Value, true, 50.0f, 20.0f, 60.0f, 30.0f, 40.0f, 40.0f, 70.0f, filePathIRM, filePathIRM);
+					thisStadium.stadiumMem.Init (Manager.Attribute ("Name").Value, Manager.Attribute ("Name").Value, true, 50.0f, 20.0f, 60.0f, 30.0f, 40.0f, 40.0f, 70.0f, filePathIRM, filePathIRM);
 				}
 				else if (Manager.Attribute ("Name").Value == "Jasmine Green") {
 					thisStadium.stadiumAI.CreateCharacter (Manager.Attribute ("Name").Value, MyLoyalty, false, "");
-					thisStadium.managerMem.Init (Manager.Attribute ("Name").Value, Manager.Attribute ("Name").Value, true, 70.0f, 80.0f, 50.0f, 50.0f, 55.0f, 70.0f, 50.0f, filePathIRM, filePathIRM);
+					thisStadium.stadiumMem.Init (Manager.Attribute ("Name").Value, Manager.Attribute ("Name").Value, true, 70.0f, 80.0f, 50.0f, 50.0f, 55.0f, 70.0f, 50.0f, filePathIRM, filePathIRM);
 				}
 				else if (Manager.Attribute ("Name").Value == "Magda") {
 					thisStadium.stadiumAI.CreateCharacter (Manager.Attribute ("Name").Value, MyMercenary, false, "");
-					thisStadium.managerMem.Init (Manager.Attribute ("Name").Value, Manager.Attribute ("Name").Value, true, 55.0f, 60.0f, 50.0f, 50.0f, 50.0f, 50.0f, 50.0f, filePathIRM, filePathIRM);
+					thisStadium.stadiumMem.Init (Manager.Attribute ("Name").Value, Manager.Attribute ("Name").Value, true, 55.0f, 60.0f, 50.0f, 50.0f, 50.0f, 50.0f, 50.0f, filePathIRM, filePathIRM);
 				}
 
 			}

@@ -7,8 +7,5 @@ public class clsStadium
 {
     //New Memory and Learning
     public AICharInfo stadiumAI = new AICharInfo();
-    /// <summary>
-    /// The field is named managerMem even though it belongs to the stadium.
-    /// </summary>
-    public RealMemory_Lib_SA.AIMemSensory managerMem = new RealMemory_Lib_SA.AIMemSensory();
+    public RealMemory_Lib_SA.AIMemSensory stadiumMem = new RealMemory_Lib_SA.AIMemSensory();
 }
