@@ -52,7 +52,7 @@ public partial class GameSimmer : MonoBehaviour
                 int chkRuns = 0;
                 int chkPasses = 0;
                 int chkRPasses = 0;
-                int chkCatches = 0;
+                int chkPassDefense = 0;
                 int chkDefense = 0;
                 int chkKicks = 0;
                 int mngrFeels = 0;
@@ -150,11 +150,10 @@ public partial class GameSimmer : MonoBehaviour
                         }
                     }
                 }
-                // Despite its name, chkCatches rates passes defended against passes faced.
                 if ( player.stPassesVsTotal != 0 )
                 {
-                    chkCatches = HowWasIt( player.stPassesVsTotal, ( (float)player.stPassesDefended / (float)player.stPassesVsTotal ) );
-                    if ( chkCatches == 2 )
+                    chkPassDefense = HowWasIt( player.stPassesVsTotal, ( (float)player.stPassesDefended / (float)player.stPassesVsTotal ) );
+                    if ( chkPassDefense == 2 )
                     {
                         mngrFeels++;
                         if ( mngrBelieve == "defense" )
@@ -162,7 +161,7 @@ public partial class GameSimmer : MonoBehaviour
                             usePractice = 1;
                         }
                     }
-                    else if ( chkCatches == -2 )
+                    else if ( chkPassDefense == -2 )
                     {
                         mngrFeels--;
                         if ( mngrBelieve == "defense" )
@@ -251,7 +250,7 @@ public partial class GameSimmer : MonoBehaviour
                 int chkRuns = 0;
                 int chkPasses = 0;
                 int chkRPasses = 0;
-                int chkCatches = 0;
+                int chkPassDefense = 0;
                 int chkDefense = 0;
                 int chkKicks = 0;
                 int mngrFeels = 0;
@@ -349,8 +348,8 @@ public partial class GameSimmer : MonoBehaviour
                 }
                 if ( player.stPassesVsTotal != 0 )
                 {
-                    chkCatches = HowWasIt( player.stPassesVsTotal, ( (float)player.stPassesDefended / (float)player.stPassesVsTotal ) );
-                    if ( chkCatches == 2 )
+                    chkPassDefense = HowWasIt( player.stPassesVsTotal, ( (float)player.stPassesDefended / (float)player.stPassesVsTotal ) );
+                    if ( chkPassDefense == 2 )
                     {
                         mngrFeels++;
 
@@ -359,7 +358,7 @@ public partial class GameSimmer : MonoBehaviour
                             usePractice = 1;
                         }
                     }
-                    else if ( chkCatches == -2 )
+                    else if ( chkPassDefense == -2 )
                     {
                         mngrFeels--;
 
