@@ -84,7 +84,7 @@ public class AICharInfo {
 		for(int i = 0 ; i < myFacets.Length; i ++){ 
 			if(i == 0)
 			{
-				myFacets[i] = (float) 0;
+				myFacets[i] = 0;
 			} 
 			else 
 			{
@@ -113,7 +113,7 @@ public class AICharInfo {
 				} 
 				else 
 				{
-					myPlayerValues[j, i] = (float) 0;  
+					myPlayerValues[j, i] = 0;  
 				}
 			} 
 		}
@@ -2357,7 +2357,7 @@ public class AICharInfo {
 		{
 			for(int j = 1; j < 31; j++)
 			{
-				if(myPlayerValues[j, i] != (float) 0)
+				if(myPlayerValues[j, i] != 0)
 				{
 					count++;	
 				}
@@ -2379,7 +2379,7 @@ public class AICharInfo {
 			pName = playerNames[i];
 			for(int j = 1; j < 31; j++)
 			{
-				if(myPlayerValues[j, i] != (float) 0)
+				if(myPlayerValues[j, i] != 0)
 				{
 					fName = facetNames[j]; 
 					returnValue[count] = myPlayerValues[j, i];
