@@ -166,7 +166,12 @@ public class Dialogue {
         case "Ursula":
             Ursula = File.ReadAllText(filePath + "/UrsulaConvos.xml");
             break;
+        case "Coach Christine Uno":
+            coachUno = File.ReadAllText(filePath + "/CoachConvos.xml");
+            break;
         }
+        if(convType == "TradePlayer")
+            TradePlayer = File.ReadAllText(filePath + "/TradePlayer.xml");
 
         //get the xml file to work with
         NewDialog.Clear();

@@ -105,9 +105,17 @@ public class DialogueC {
 		Debug.LogError ("filePath: " + filePath);
 		this.mngr = GameObject.Find ("Main");
 
-		// The coach table is read from disk on every Init. A missing file throws here, before any
+		// The tables are read from disk on every Init. A missing file throws here, before any
 		// conversation is loaded.
 		coachUno = File.ReadAllText (filePath + "/CoachConvos.xml");
+		Peoria = File.ReadAllText (filePath + "/PeoriaConvos.xml");
+		Chester = File.ReadAllText (filePath + "/CatsConvos.xml");
+		Alastair = File.ReadAllText (filePath + "/AlastairConvos.xml");
+		Jasmine = File.ReadAllText (filePath + "/JasmineConvos.xml");
+		Magda = File.ReadAllText (filePath + "/MagdaConvos.xml");
+		Ursula = File.ReadAllText (filePath + "/UrsulaConvos.xml");
+		Anthony = File.ReadAllText (filePath + "/AnthonyConvos.xml");
+		TradePlayer = File.ReadAllText (filePath + "/TradePlayer.xml");
 
 		NewDialog.Clear ();
 		if (convType == string.Empty) {

@@ -95,6 +95,9 @@ public class DialogueP
         mngr = GameObject.Find("Main");
         TradePlayer = File.ReadAllText(filePath + "/TradePlayer.xml");
         Group = File.ReadAllText(filePath + "/GroupPlayersConvos.xml");
+        Peoria = File.ReadAllText(filePath + "/PeoriaConvos.xml");
+        Chester = File.ReadAllText(filePath + "/CatsConvos.xml");
+        Alastair = File.ReadAllText(filePath + "/AlastairConvos.xml");
         NewDialog.Clear();
         // With no conversation type, the NPC tag itself selects the table.
         if(convType == string.Empty)

@@ -306,9 +306,9 @@ public class DrawDialogue : MonoBehaviour
                          string textPlayer3,  int responseBranch3, string nameNPC, bool pTextBubble, string pTitle)
     {
         dialogueNPC = textYes;
-        // The first line given is kept as textN. Later calls before a reset go to textN2 instead.
+        // A new line replaces textN; a call with no line keeps it and updates only textN2.
         // Both are cleared only when textYes is false.
-        if (textN == string.Empty)
+        if (textN == string.Empty || textNPC != string.Empty)
         {
             textN = textNPC;
             moodN = textNPCMood;

@@ -156,8 +156,8 @@ public class DrawDialogueC : MonoBehaviour {
 		if(!doneDrawing || startArrowFlash){
 			doneDrawing = true;
 			if(dialogueNPC){
-				// textN is only filled when empty, so a later line lands in textN2 and the first
-				// text stays on screen until a DrawText with textYes false clears it.
+				// textN holds the latest line; a call with no line keeps it on screen until a
+				// DrawText with textYes false clears it.
 				if(textN != string.Empty){
 					if(showNPCText == true){
 						Debug.Log("in dialogue update: "+addText);
@@ -312,9 +312,9 @@ public class DrawDialogueC : MonoBehaviour {
 
 		dialogueNPC = textYes;
 
-		// Mood, affect and voice are kept only for the first line after a clear; later lines
-		// update only textN2.
-		if(textN == string.Empty){
+		// A new line replaces the stored one with its mood, affect and voice; a call with no line
+		// keeps the stored one and updates only textN2.
+		if(textN == string.Empty || textNPC != string.Empty){
 			textN = textNPC;
 			moodN = textNPCMood;
 			affectN = textNPCAffect;

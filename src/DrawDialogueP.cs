@@ -287,9 +287,9 @@ public class DrawDialogueP : MonoBehaviour {
 		
 		dialogueNPC = textYes;
 		
-		// Mood, affect and voice are taken only when no text is stored; later lines go to textN2
-		// until a call with textYes false.
-		if(textN == string.Empty){
+		// A new line replaces the stored one with its mood, affect and voice; a call with no line
+		// keeps the stored one and updates only textN2.
+		if(textN == string.Empty || textNPC != string.Empty){
 			textN = textNPC;
 			moodN = textNPCMood;
 			affectN = textNPCAffect;

@@ -35,4 +35,23 @@ public class CoachTalkTests : GameTest
         }
         Assert.Equal(0, UnityEngine.Engine.Errors);
     }
+
+    /// <summary>
+    /// A talk's Init reads whichever of its tables it is given (the coach's and the trade talk's in a manager's
+    /// talk, a manager's in the players' and the coach's), and a later line of the coach replaces the one shown.
+    /// </summary>
+    [Fact]
+    public void ATalkReadsAnyOfItsTablesAndShowsEachNewLine()
+    {
+        Play("BtnLoadClicked 0", "OpContinue1", "BtnCabinet true", "BtnDrawer true", "BtnNotebook 1", "BeginGame");
+        new Dialogue().Init(1, "Coach Christine Uno", "Coach Christine Uno");
+        new Dialogue().Init(1, "Peoria", "Peoria", "TradePlayer");
+        new DialogueP().Init(1, "Alastair", "SomePlayer");
+        new DialogueC().Init(1, "Coach Christine Uno", "Coach Christine Uno", "Chester Cats");
+
+        UnityEngine.GameObject.FindWithTag("Coach Christine Uno").GetComponent<DrawDialogueC>().DrawText(true, "A later line.",
+            "", "", "", "", "Agree.", 3, "", 0, "", 0, "Coach Christine Uno", true, "NPCText");
+        Assert.Contains("txtCoachTalk: A later line.", Play("mouse"));
+        Assert.Equal(0, UnityEngine.Engine.Errors);
+    }
 }

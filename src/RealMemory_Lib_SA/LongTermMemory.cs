@@ -3073,7 +3073,7 @@ namespace RealMemory_Lib_SA
             {
                 for (int i = 0; i < maintLoopCount; i++)
                 {
-                    foreach (LTMConcept thisMem in myLTM)
+                    foreach (LTMConcept thisMem in myLTM.ToList())
                     {
                         //Obfuscate some of them
                         if (thisMem.obfuscated == false && thisMem.permanent == false)
